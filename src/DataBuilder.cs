@@ -424,18 +424,19 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // also accepts the packed form, where every value sits in one length-delimited
                     // block (wire type String). There, HasSubValue keeps reading varints until the
                     // block's end. Three packed values and three separate entries therefore both
-                    // yield three ints, in wire order.
-                    if(source.WireType != ProtoBuf.WireType.String) {
-                        do {
+                    // yield three ints, in wire order. One run may mix the two forms, so the wire
+                    // type is checked again for each header of field 2.
+                    do {
+                        if(source.WireType != ProtoBuf.WireType.String) {
                             list.Add(source.ReadInt32());
-                        } while(source.TryReadFieldHeader(2));
-                    }else {
-                        ProtoBuf.SubItemToken actualBuffer = ProtoReader.StartSubItem(source);
-                        while(ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) {
-                            list.Add(source.ReadInt32());
+                        }else {
+                            ProtoBuf.SubItemToken actualBuffer = ProtoReader.StartSubItem(source);
+                            while(ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) {
+                                list.Add(source.ReadInt32());
+                            }
+                            ProtoReader.EndSubItem(actualBuffer, source);
                         }
-                        ProtoReader.EndSubItem(actualBuffer, source);
-                    }
+                    } while(source.TryReadFieldHeader(2));
                     int num2;
                     if(val1 == null) {
                         num2 = 0;

@@ -104,10 +104,10 @@ public class DataBuilderTests {
     [Fact]
     public void ReadsFieldsInAnyOrderPackedIntsAndSkipsUnknownFields() {
         byte[] bytes = {
-            0x92, 0x03, 0x16,                    // Package 50: Level
+            0x92, 0x03, 0x18,                    // Package 50: Level
             0xA2, 0x06, 0x01, 0x4C,              // Level 100: key, first
             0x20, 0x07,                          // Level 4: unknown
-            0x3A, 0x04, 0x12, 0x02, 0x05, 0x06,  // Level 7: DrawPoint, its ints under 2 packed
+            0x3A, 0x06, 0x10, 0x04, 0x12, 0x02, 0x05, 0x06,  // Level 7: DrawPoint, its ints under 2 unpacked, then packed
             0x18, 0x03,                          // Level 3: width
             0x3A, 0x02, 0x08, 0x09,              // Level 7 again: DrawPoint, value 9
             0xC2, 0x3E, 0x01, 0x78,              // Level 1000: unknown
@@ -117,7 +117,7 @@ public class DataBuilderTests {
         Assert.Equal("L", level.key);
         Assert.Equal(3, level.width);
         Assert.Equal(2, level.startPointArray.Length);
-        Assert.Equal(new[] { 5, 6 }, level.startPointArray[0].drawPointArray);
+        Assert.Equal(new[] { 4, 5, 6 }, level.startPointArray[0].drawPointArray);
         Assert.Equal(9, level.startPointArray[1].value);
         Assert.Equal(3, package.unlockCondition.starCount);
     }
