@@ -38,7 +38,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // The element becomes a length-delimited block whose length is known only
                     // after Write returns. StartSubItem and EndSubItem must therefore stay paired
                     // around the nested Write with the same token.
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -49,7 +49,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item1 in val1) {
                 if(item1 != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item1, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item1, dest);
                     Write(item1, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -73,7 +73,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new AchievementContainer();
                         // NoteObject hands the new instance to the reader before any field is
                         // read, for protobuf-net's object reference tracking.
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     StringForArray[] val = obj.@descOfAction;
                     List<StringForArray> list = new List<StringForArray>();
@@ -105,7 +105,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // concatenated in wire order.
                     StringForArray[] val2 = new StringForArray[num2 + list.Count];
                     if(num2 != 0) {
-                        val.CopyTo((Array)val2, 0);
+                        val.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
                     StringForArray[] val3 = val2;
@@ -116,7 +116,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new AchievementContainer();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     AchievementElement[] val4 = obj.@actionArray;
                     List<AchievementElement> list2 = new List<AchievementElement>();
@@ -135,7 +135,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Appends to any existing actionArray under the same rule as field 1.
                     AchievementElement[] val5 = new AchievementElement[num3 + list2.Count];
                     if(num3 != 0) {
-                        val4.CopyTo((Array)val5, 0);
+                        val4.CopyTo(val5, 0);
                     }
                     list2.CopyTo(val5, num3);
                     AchievementElement[] val6 = val5;
@@ -146,7 +146,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new AchievementContainer();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     // Unknown field numbers are skipped rather than rejected, so data carrying
                     // fields this model lacks still loads. Those values are dropped and are not
@@ -160,7 +160,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         // object with default members.
         if(obj == null) {
             obj = new AchievementContainer();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -199,7 +199,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new AchievementElement();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -209,7 +209,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new AchievementElement();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -219,7 +219,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new AchievementElement();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -229,7 +229,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new AchievementElement();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -237,7 +237,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new AchievementElement();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -261,7 +261,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val1) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -296,7 +296,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     // If field 1 appears more than once, the last value read wins.
@@ -305,7 +305,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     StringForArray[] val1 = obj.@packageNameArray;
                     List<StringForArray> list = new List<StringForArray>();
@@ -324,7 +324,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // New package names go after any already in packageNameArray.
                     StringForArray[] val2 = new StringForArray[num2 + list.Count];
                     if(num2 != 0) {
-                        val1.CopyTo((Array)val2, 0);
+                        val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
                     StringForArray[] val3 = val2;
@@ -335,7 +335,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@unlockStarCount = val;
@@ -343,7 +343,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 4:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val4 = source.ReadString();
                     if(val4 != null) {
@@ -353,7 +353,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 5:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val5 = source.ReadString();
                     if(val5 != null) {
@@ -363,7 +363,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -371,7 +371,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new DailyPuzzleCondition();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -408,7 +408,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new DrawPoint();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     int val = source.ReadInt32();
                     obj.@value = val;
@@ -416,7 +416,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new DrawPoint();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     int[] val1 = obj.@drawPointArray;
                     List<int> list = new List<int>();
@@ -447,7 +447,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // read gives 6.
                     int[] val2 = new int[num2 + list.Count];
                     if(num2 != 0) {
-                        val1.CopyTo((Array)val2, 0);
+                        val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
                     int[] val3 = val2;
@@ -458,7 +458,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new DrawPoint();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -466,7 +466,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new DrawPoint();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -527,7 +527,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -537,7 +537,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -547,7 +547,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     int val1 = source.ReadInt32();
                     obj.@itemCount = val1;
@@ -555,7 +555,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 4:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -565,7 +565,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 5:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -575,7 +575,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 6:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -585,7 +585,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 7:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     bool val2 = source.ReadBoolean();
                     obj.@isAndroid = val2;
@@ -593,7 +593,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new EventNotification();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -601,7 +601,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new EventNotification();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -616,7 +616,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -634,7 +634,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new FormulaBalance();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     KeyValue[] val = obj.@keyValueArray;
                     List<KeyValue> list = new List<KeyValue>();
@@ -653,7 +653,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Appends to the existing keyValueArray rather than replacing it.
                     KeyValue[] val1 = new KeyValue[num2 + list.Count];
                     if(num2 != 0) {
-                        val.CopyTo((Array)val1, 0);
+                        val.CopyTo(val1, 0);
                     }
                     list.CopyTo(val1, num2);
                     KeyValue[] val2 = val1;
@@ -664,7 +664,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new FormulaBalance();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -672,7 +672,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new FormulaBalance();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -700,7 +700,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 100:
                     if(obj == null) {
                         obj = new GameOption();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val = source.ReadString();
                     if(val != null) {
@@ -710,7 +710,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new GameOption();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -718,7 +718,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new GameOption();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -762,7 +762,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new HintData();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@srcDotIndex1 = val;
@@ -770,7 +770,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new HintData();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@srcDotIndex2 = val;
@@ -778,7 +778,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new HintData();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@dstDotIndex = val;
@@ -786,7 +786,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 4:
                     if(obj == null) {
                         obj = new HintData();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@color = val;
@@ -794,7 +794,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new HintData();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -802,7 +802,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new HintData();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -822,7 +822,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val1) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -840,7 +840,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new IAPBundledProduction();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val = source.ReadString();
                     if(val != null) {
@@ -850,7 +850,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new IAPBundledProduction();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     StringIntPair[] val1 = obj.@innerItemArray;
                     List<StringIntPair> list = new List<StringIntPair>();
@@ -869,7 +869,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Appends to innerItemArray, keeping the existing pairs first.
                     StringIntPair[] val2 = new StringIntPair[num2 + list.Count];
                     if(num2 != 0) {
-                        val1.CopyTo((Array)val2, 0);
+                        val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
                     StringIntPair[] val3 = val2;
@@ -880,7 +880,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new IAPBundledProduction();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -888,7 +888,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new IAPBundledProduction();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -908,7 +908,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val1) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -926,7 +926,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new IngameInventoryList();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val = source.ReadString();
                     if(val != null) {
@@ -936,7 +936,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new IngameInventoryList();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     InventoryReference[] val1 = obj.@invenReferenceArray;
                     List<InventoryReference> list = new List<InventoryReference>();
@@ -955,7 +955,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Appends to invenReferenceArray in wire order.
                     InventoryReference[] val2 = new InventoryReference[num2 + list.Count];
                     if(num2 != 0) {
-                        val1.CopyTo((Array)val2, 0);
+                        val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
                     InventoryReference[] val3 = val2;
@@ -966,7 +966,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new IngameInventoryList();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -974,7 +974,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new IngameInventoryList();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -1007,7 +1007,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new InventoryReference();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val = source.ReadString();
                     if(val != null) {
@@ -1017,7 +1017,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new InventoryReference();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     int val1 = source.ReadInt32();
                     obj.@itemIndex = val1;
@@ -1025,7 +1025,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new InventoryReference();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -1033,7 +1033,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new InventoryReference();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -1084,7 +1084,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new KeyValue();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@key = val;
@@ -1092,7 +1092,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new KeyValue();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     float val1 = source.ReadSingle();
                     obj.@value = val1;
@@ -1100,7 +1100,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new KeyValue();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val2 = source.ReadString();
                     if(val2 != null) {
@@ -1110,7 +1110,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 4:
                     if(obj == null) {
                         obj = new KeyValue();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val3 = source.ReadString();
                     if(val3 != null) {
@@ -1120,7 +1120,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 5:
                     if(obj == null) {
                         obj = new KeyValue();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val4 = source.ReadString();
                     if(val4 != null) {
@@ -1130,7 +1130,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new KeyValue();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -1138,7 +1138,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new KeyValue();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -1184,7 +1184,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val5) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1195,7 +1195,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item1 in val6) {
                 if(item1 != null) {
                     ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item1, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item1, dest);
                     Write(item1, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1206,7 +1206,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item2 in val7) {
                 if(item2 != null) {
                     ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item2, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item2, dest);
                     Write(item2, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1242,7 +1242,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@levelIndex = val;
@@ -1250,7 +1250,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@height = val;
@@ -1258,7 +1258,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@width = val;
@@ -1266,7 +1266,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 5:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     float val1 = source.ReadSingle();
                     obj.@sumOfDistance = val1;
@@ -1274,7 +1274,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 6:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     float val2 = source.ReadSingle();
                     obj.@sumOfArea = val2;
@@ -1282,7 +1282,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 7:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     DrawPoint[] val3 = obj.@startPointArray;
                     List<DrawPoint> list = new List<DrawPoint>();
@@ -1301,7 +1301,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Start points append in wire order after any existing ones.
                     DrawPoint[] val4 = new DrawPoint[num2 + list.Count];
                     if(num2 != 0) {
-                        val3.CopyTo((Array)val4, 0);
+                        val3.CopyTo(val4, 0);
                     }
                     list.CopyTo(val4, num2);
                     DrawPoint[] val5 = val4;
@@ -1312,7 +1312,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 8:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     DrawPoint[] val6 = obj.@answerPointArray;
                     List<DrawPoint> list1 = new List<DrawPoint>();
@@ -1332,7 +1332,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // own field number.
                     DrawPoint[] val7 = new DrawPoint[num3 + list1.Count];
                     if(num3 != 0) {
-                        val6.CopyTo((Array)val7, 0);
+                        val6.CopyTo(val7, 0);
                     }
                     list1.CopyTo(val7, num3);
                     DrawPoint[] val8 = val7;
@@ -1343,7 +1343,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 9:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     HintData[] val9 = obj.@hintDataArray;
                     List<HintData> list2 = new List<HintData>();
@@ -1362,7 +1362,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Hints append after any existing hintDataArray entries.
                     HintData[] val10 = new HintData[num4 + list2.Count];
                     if(num4 != 0) {
-                        val9.CopyTo((Array)val10, 0);
+                        val9.CopyTo(val10, 0);
                     }
                     list2.CopyTo(val10, num4);
                     HintData[] val11 = val10;
@@ -1373,7 +1373,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 10:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     bool val12 = source.ReadBoolean();
                     obj.@canBeReceivedGift = val12;
@@ -1381,7 +1381,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 11:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@artLevelProperty = val;
@@ -1389,7 +1389,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 100:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val13 = source.ReadString();
                     if(val13 != null) {
@@ -1399,7 +1399,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new Level();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -1407,7 +1407,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new Level();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -1441,7 +1441,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         PackageUnlockCondition val4 = obj.@unlockCondition;
         if(val4 != null) {
             ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)val4, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val4, dest);
             Write(val4, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
@@ -1453,7 +1453,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // and in TryReadFieldHeader(50), or a run of levels is cut after its first
                     // element.
                     ProtoWriter.WriteFieldHeader(50, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1477,7 +1477,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val1 = source.ReadString();
                     if(val1 != null) {
@@ -1487,7 +1487,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@page = val;
@@ -1495,7 +1495,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val2 = source.ReadString();
                     if(val2 != null) {
@@ -1505,7 +1505,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 4:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     bool val3 = source.ReadBoolean();
                     obj.@listedOnPackageScene = val3;
@@ -1513,7 +1513,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 5:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     PackageUnlockCondition val4 = obj.@unlockCondition;
                     ProtoBuf.SubItemToken val5 = ProtoReader.StartSubItem(source);
@@ -1533,7 +1533,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 50:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     Level[] val8 = obj.@levelArray;
                     List<Level> list = new List<Level>();
@@ -1552,7 +1552,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Each level read here is a fresh instance appended after existing levels.
                     Level[] val9 = new Level[num2 + list.Count];
                     if(num2 != 0) {
-                        val8.CopyTo((Array)val9, 0);
+                        val8.CopyTo(val9, 0);
                     }
                     list.CopyTo(val9, num2);
                     Level[] val10 = val9;
@@ -1563,7 +1563,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 100:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val11 = source.ReadString();
                     if(val11 != null) {
@@ -1573,7 +1573,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new Package();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -1581,7 +1581,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new Package();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -1615,7 +1615,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new PackageUnlockCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@starCount = val;
@@ -1623,7 +1623,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new PackageUnlockCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val1 = source.ReadString();
                     if(val1 != null) {
@@ -1633,7 +1633,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new PackageUnlockCondition();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -1641,7 +1641,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new PackageUnlockCondition();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -1662,7 +1662,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val1) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1686,7 +1686,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new RewardedInAppItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadInt32();
                     obj.@attendedDay = val;
@@ -1694,7 +1694,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new RewardedInAppItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     StringIntPair[] val1 = obj.@reward;
                     List<StringIntPair> list = new List<StringIntPair>();
@@ -1713,7 +1713,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Reward pairs append after those already held.
                     StringIntPair[] val2 = new StringIntPair[num2 + list.Count];
                     if(num2 != 0) {
-                        val1.CopyTo((Array)val2, 0);
+                        val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
                     StringIntPair[] val3 = val2;
@@ -1724,7 +1724,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 100:
                     if(obj == null) {
                         obj = new RewardedInAppItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val4 = source.ReadString();
                     if(val4 != null) {
@@ -1734,7 +1734,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new RewardedInAppItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -1742,7 +1742,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new RewardedInAppItem();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -1756,7 +1756,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         GameOption val = obj.@gameOption;
         if(val != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)val, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val, dest);
             Write(val, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
@@ -1765,7 +1765,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val1) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1774,14 +1774,14 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         FormulaBalance val2 = obj.@formulaBalance;
         if(val2 != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)val2, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val2, dest);
             Write(val2, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
         SevenDayReward val3 = obj.@sevenDayReward;
         if(val3 != null) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)val3, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val3, dest);
             Write(val3, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
@@ -1790,7 +1790,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item1 in val4) {
                 if(item1 != null) {
                     ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item1, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item1, dest);
                     Write(item1, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1801,7 +1801,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item2 in val5) {
                 if(item2 != null) {
                     ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item2, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item2, dest);
                     Write(item2, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1812,7 +1812,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item3 in val6) {
                 if(item3 != null) {
                     ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item3, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item3, dest);
                     Write(item3, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1821,7 +1821,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         AchievementContainer val7 = obj.@achievement;
         if(val7 != null) {
             ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)val7, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val7, dest);
             Write(val7, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
@@ -1831,7 +1831,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         AchievementContainer val8 = obj.@leaderboard;
         if(val8 != null) {
             ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)val8, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val8, dest);
             Write(val8, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
@@ -1840,7 +1840,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item4 in val9) {
                 if(item4 != null) {
                     ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item4, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item4, dest);
                     Write(item4, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1851,7 +1851,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item5 in val10) {
                 if(item5 != null) {
                     ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item5, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item5, dest);
                     Write(item5, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1862,7 +1862,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item6 in val11) {
                 if(item6 != null) {
                     ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item6, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item6, dest);
                     Write(item6, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -1883,7 +1883,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     GameOption val1 = obj.@gameOption;
                     val = ProtoReader.StartSubItem(source);
@@ -1899,7 +1899,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     Package[] val4 = obj.@packageArray;
                     List<Package> list = new List<Package>();
@@ -1918,7 +1918,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Packages append after any already in packageArray.
                     Package[] val5 = new Package[num2 + list.Count];
                     if(num2 != 0) {
-                        val4.CopyTo((Array)val5, 0);
+                        val4.CopyTo(val5, 0);
                     }
                     list.CopyTo(val5, num2);
                     Package[] val6 = val5;
@@ -1929,7 +1929,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     FormulaBalance val7 = obj.@formulaBalance;
                     val = ProtoReader.StartSubItem(source);
@@ -1944,7 +1944,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 4:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     SevenDayReward val10 = obj.@sevenDayReward;
                     val = ProtoReader.StartSubItem(source);
@@ -1959,7 +1959,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 5:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     StorePopupItem[] val13 = obj.@storePopupItemArray;
                     List<StorePopupItem> list1 = new List<StorePopupItem>();
@@ -1978,7 +1978,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Store popup items append in wire order.
                     StorePopupItem[] val14 = new StorePopupItem[num3 + list1.Count];
                     if(num3 != 0) {
-                        val13.CopyTo((Array)val14, 0);
+                        val13.CopyTo(val14, 0);
                     }
                     list1.CopyTo(val14, num3);
                     StorePopupItem[] val15 = val14;
@@ -1989,7 +1989,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 6:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     EventNotification[] val16 = obj.@eventNotificationArray;
                     List<EventNotification> list2 = new List<EventNotification>();
@@ -2008,7 +2008,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Event notifications append in wire order.
                     EventNotification[] val17 = new EventNotification[num4 + list2.Count];
                     if(num4 != 0) {
-                        val16.CopyTo((Array)val17, 0);
+                        val16.CopyTo(val17, 0);
                     }
                     list2.CopyTo(val17, num4);
                     EventNotification[] val18 = val17;
@@ -2019,7 +2019,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 7:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     DailyPuzzleCondition[] val19 = obj.@dailyPuzzle;
                     List<DailyPuzzleCondition> list3 = new List<DailyPuzzleCondition>();
@@ -2038,7 +2038,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Daily puzzle conditions append in wire order.
                     DailyPuzzleCondition[] val20 = new DailyPuzzleCondition[num5 + list3.Count];
                     if(num5 != 0) {
-                        val19.CopyTo((Array)val20, 0);
+                        val19.CopyTo(val20, 0);
                     }
                     list3.CopyTo(val20, num5);
                     DailyPuzzleCondition[] val21 = val20;
@@ -2049,7 +2049,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 8:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     AchievementContainer val22 = obj.@achievement;
                     val = ProtoReader.StartSubItem(source);
@@ -2066,7 +2066,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 9:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     AchievementContainer val25 = obj.@leaderboard;
                     val = ProtoReader.StartSubItem(source);
@@ -2081,7 +2081,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 10:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     IngameInventoryList[] val28 = obj.@inventoryArray;
                     List<IngameInventoryList> list4 = new List<IngameInventoryList>();
@@ -2100,7 +2100,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Inventory lists append in wire order.
                     IngameInventoryList[] val29 = new IngameInventoryList[num6 + list4.Count];
                     if(num6 != 0) {
-                        val28.CopyTo((Array)val29, 0);
+                        val28.CopyTo(val29, 0);
                     }
                     list4.CopyTo(val29, num6);
                     IngameInventoryList[] val30 = val29;
@@ -2111,7 +2111,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 11:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     IAPBundledProduction[] val31 = obj.@bundleArray;
                     List<IAPBundledProduction> list5 = new List<IAPBundledProduction>();
@@ -2130,7 +2130,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Bundles append in wire order.
                     IAPBundledProduction[] val32 = new IAPBundledProduction[num7 + list5.Count];
                     if(num7 != 0) {
-                        val31.CopyTo((Array)val32, 0);
+                        val31.CopyTo(val32, 0);
                     }
                     list5.CopyTo(val32, num7);
                     IAPBundledProduction[] val33 = val32;
@@ -2141,7 +2141,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 12:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     RewardedInAppItem[] val34 = obj.@rewardArray;
                     List<RewardedInAppItem> list6 = new List<RewardedInAppItem>();
@@ -2161,7 +2161,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // rewardArray of the same name, and appends in wire order.
                     RewardedInAppItem[] val35 = new RewardedInAppItem[num8 + list6.Count];
                     if(num8 != 0) {
-                        val34.CopyTo((Array)val35, 0);
+                        val34.CopyTo(val35, 0);
                     }
                     list6.CopyTo(val35, num8);
                     RewardedInAppItem[] val36 = val35;
@@ -2172,7 +2172,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new Root();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -2180,7 +2180,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new Root();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -2196,7 +2196,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
             foreach(var item in val) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem((object)item, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                     Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
@@ -2214,7 +2214,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new SevenDayReward();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     SevenDayRewardPerDay[] val = obj.@rewardArray;
                     List<SevenDayRewardPerDay> list = new List<SevenDayRewardPerDay>();
@@ -2234,7 +2234,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // lengthens it past its old count.
                     SevenDayRewardPerDay[] val1 = new SevenDayRewardPerDay[num2 + list.Count];
                     if(num2 != 0) {
-                        val.CopyTo((Array)val1, 0);
+                        val.CopyTo(val1, 0);
                     }
                     list.CopyTo(val1, num2);
                     SevenDayRewardPerDay[] val2 = val1;
@@ -2245,7 +2245,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new SevenDayReward();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -2253,7 +2253,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new SevenDayReward();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -2301,7 +2301,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -2311,7 +2311,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     int val1 = source.ReadInt32();
                     obj.@itemCount = val1;
@@ -2319,7 +2319,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -2329,7 +2329,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 4:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -2339,7 +2339,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 5:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -2349,7 +2349,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -2357,7 +2357,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new SevenDayRewardPerDay();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -2395,7 +2395,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new StorePopupItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -2405,7 +2405,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new StorePopupItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     int val1 = source.ReadInt32();
                     obj.@itemType = val1;
@@ -2413,7 +2413,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 3:
                     if(obj == null) {
                         obj = new StorePopupItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     val = source.ReadString();
                     if(val != null) {
@@ -2423,7 +2423,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new StorePopupItem();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -2431,7 +2431,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new StorePopupItem();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -2459,7 +2459,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new StringForArray();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val = source.ReadString();
                     if(val != null) {
@@ -2469,7 +2469,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new StringForArray();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -2477,7 +2477,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new StringForArray();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -2509,7 +2509,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 1:
                     if(obj == null) {
                         obj = new StringIntPair();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     string val = source.ReadString();
                     if(val != null) {
@@ -2519,7 +2519,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 case 2:
                     if(obj == null) {
                         obj = new StringIntPair();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     int val1 = source.ReadInt32();
                     obj.@v = val1;
@@ -2527,7 +2527,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 default:
                     if(obj == null) {
                         obj = new StringIntPair();
-                        ProtoReader.NoteObject((object)obj, source);
+                        ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -2535,7 +2535,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         }
         if(obj == null) {
             obj = new StringIntPair();
-            ProtoReader.NoteObject((object)obj, source);
+            ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
