@@ -108,9 +108,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
-                    StringForArray[] val3 = val2;
-                    if(val3 != null) {
-                        obj.@descOfAction = val3;
+                    if(val2 != null) {
+                        obj.@descOfAction = val2;
                     }
                     break;
                 case 2:
@@ -138,9 +137,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val4.CopyTo(val5, 0);
                     }
                     list2.CopyTo(val5, num3);
-                    AchievementElement[] val6 = val5;
-                    if(val6 != null) {
-                        obj.@actionArray = val6;
+                    if(val5 != null) {
+                        obj.@actionArray = val5;
                     }
                     break;
                 default:
@@ -327,9 +325,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
-                    StringForArray[] val3 = val2;
-                    if(val3 != null) {
-                        obj.@packageNameArray = val3;
+                    if(val2 != null) {
+                        obj.@packageNameArray = val2;
                     }
                     break;
                 case 3:
@@ -450,9 +447,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
-                    int[] val3 = val2;
-                    if(val3 != null) {
-                        obj.@drawPointArray = val3;
+                    if(val2 != null) {
+                        obj.@drawPointArray = val2;
                     }
                     break;
                 default:
@@ -656,9 +652,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val.CopyTo(val1, 0);
                     }
                     list.CopyTo(val1, num2);
-                    KeyValue[] val2 = val1;
-                    if(val2 != null) {
-                        obj.@keyValueArray = val2;
+                    if(val1 != null) {
+                        obj.@keyValueArray = val1;
                     }
                     break;
                 default:
@@ -872,9 +867,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
-                    StringIntPair[] val3 = val2;
-                    if(val3 != null) {
-                        obj.@innerItemArray = val3;
+                    if(val2 != null) {
+                        obj.@innerItemArray = val2;
                     }
                     break;
                 default:
@@ -958,9 +952,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
-                    InventoryReference[] val3 = val2;
-                    if(val3 != null) {
-                        obj.@invenReferenceArray = val3;
+                    if(val2 != null) {
+                        obj.@invenReferenceArray = val2;
                     }
                     break;
                 default:
@@ -1304,9 +1297,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val3.CopyTo(val4, 0);
                     }
                     list.CopyTo(val4, num2);
-                    DrawPoint[] val5 = val4;
-                    if(val5 != null) {
-                        obj.@startPointArray = val5;
+                    if(val4 != null) {
+                        obj.@startPointArray = val4;
                     }
                     break;
                 case 8:
@@ -1335,9 +1327,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val6.CopyTo(val7, 0);
                     }
                     list1.CopyTo(val7, num3);
-                    DrawPoint[] val8 = val7;
-                    if(val8 != null) {
-                        obj.@answerPointArray = val8;
+                    if(val7 != null) {
+                        obj.@answerPointArray = val7;
                     }
                     break;
                 case 9:
@@ -1365,9 +1356,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val9.CopyTo(val10, 0);
                     }
                     list2.CopyTo(val10, num4);
-                    HintData[] val11 = val10;
-                    if(val11 != null) {
-                        obj.@hintDataArray = val11;
+                    if(val10 != null) {
+                        obj.@hintDataArray = val10;
                     }
                     break;
                 case 10:
@@ -1523,11 +1513,10 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // keeps its earlier value.
                     PackageUnlockCondition val6 = Read(val4, source);
                     ProtoReader.EndSubItem(val5, source);
-                    PackageUnlockCondition val7 = val6;
                     // Read returns an instance on every path, so once field 5 appears the member
                     // is always assigned.
-                    if(val7 != null) {
-                        obj.@unlockCondition = val7;
+                    if(val6 != null) {
+                        obj.@unlockCondition = val6;
                     }
                     break;
                 case 50:
@@ -1555,9 +1544,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val8.CopyTo(val9, 0);
                     }
                     list.CopyTo(val9, num2);
-                    Level[] val10 = val9;
-                    if(val10 != null) {
-                        obj.@levelArray = val10;
+                    if(val9 != null) {
+                        obj.@levelArray = val9;
                     }
                     break;
                 case 100:
@@ -1716,9 +1704,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val1.CopyTo(val2, 0);
                     }
                     list.CopyTo(val2, num2);
-                    StringIntPair[] val3 = val2;
-                    if(val3 != null) {
-                        obj.@reward = val3;
+                    if(val2 != null) {
+                        obj.@reward = val2;
                     }
                     break;
                 case 100:
@@ -1891,9 +1878,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // earlier one.
                     GameOption val2 = Read(val1, source);
                     ProtoReader.EndSubItem(val, source);
-                    GameOption val3 = val2;
-                    if(val3 != null) {
-                        obj.@gameOption = val3;
+                    if(val2 != null) {
+                        obj.@gameOption = val2;
                     }
                     break;
                 case 2:
@@ -1921,9 +1907,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val4.CopyTo(val5, 0);
                     }
                     list.CopyTo(val5, num2);
-                    Package[] val6 = val5;
-                    if(val6 != null) {
-                        obj.@packageArray = val6;
+                    if(val5 != null) {
+                        obj.@packageArray = val5;
                     }
                     break;
                 case 3:
@@ -1936,9 +1921,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Merging into an existing formulaBalance appends its KeyValue entries.
                     FormulaBalance val8 = Read(val7, source);
                     ProtoReader.EndSubItem(val, source);
-                    FormulaBalance val9 = val8;
-                    if(val9 != null) {
-                        obj.@formulaBalance = val9;
+                    if(val8 != null) {
+                        obj.@formulaBalance = val8;
                     }
                     break;
                 case 4:
@@ -1951,9 +1935,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Merging into an existing sevenDayReward appends its per-day rewards.
                     SevenDayReward val11 = Read(val10, source);
                     ProtoReader.EndSubItem(val, source);
-                    SevenDayReward val12 = val11;
-                    if(val12 != null) {
-                        obj.@sevenDayReward = val12;
+                    if(val11 != null) {
+                        obj.@sevenDayReward = val11;
                     }
                     break;
                 case 5:
@@ -1981,9 +1964,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val13.CopyTo(val14, 0);
                     }
                     list1.CopyTo(val14, num3);
-                    StorePopupItem[] val15 = val14;
-                    if(val15 != null) {
-                        obj.@storePopupItemArray = val15;
+                    if(val14 != null) {
+                        obj.@storePopupItemArray = val14;
                     }
                     break;
                 case 6:
@@ -2011,9 +1993,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val16.CopyTo(val17, 0);
                     }
                     list2.CopyTo(val17, num4);
-                    EventNotification[] val18 = val17;
-                    if(val18 != null) {
-                        obj.@eventNotificationArray = val18;
+                    if(val17 != null) {
+                        obj.@eventNotificationArray = val17;
                     }
                     break;
                 case 7:
@@ -2041,9 +2022,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val19.CopyTo(val20, 0);
                     }
                     list3.CopyTo(val20, num5);
-                    DailyPuzzleCondition[] val21 = val20;
-                    if(val21 != null) {
-                        obj.@dailyPuzzle = val21;
+                    if(val20 != null) {
+                        obj.@dailyPuzzle = val20;
                     }
                     break;
                 case 8:
@@ -2058,9 +2038,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // than replacing them.
                     AchievementContainer val23 = Read(val22, source);
                     ProtoReader.EndSubItem(val, source);
-                    AchievementContainer val24 = val23;
-                    if(val24 != null) {
-                        obj.@achievement = val24;
+                    if(val23 != null) {
+                        obj.@achievement = val23;
                     }
                     break;
                 case 9:
@@ -2073,9 +2052,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // Leaderboard merges the same way as achievement, under field 9.
                     AchievementContainer val26 = Read(val25, source);
                     ProtoReader.EndSubItem(val, source);
-                    AchievementContainer val27 = val26;
-                    if(val27 != null) {
-                        obj.@leaderboard = val27;
+                    if(val26 != null) {
+                        obj.@leaderboard = val26;
                     }
                     break;
                 case 10:
@@ -2103,9 +2081,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val28.CopyTo(val29, 0);
                     }
                     list4.CopyTo(val29, num6);
-                    IngameInventoryList[] val30 = val29;
-                    if(val30 != null) {
-                        obj.@inventoryArray = val30;
+                    if(val29 != null) {
+                        obj.@inventoryArray = val29;
                     }
                     break;
                 case 11:
@@ -2133,9 +2110,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val31.CopyTo(val32, 0);
                     }
                     list5.CopyTo(val32, num7);
-                    IAPBundledProduction[] val33 = val32;
-                    if(val33 != null) {
-                        obj.@bundleArray = val33;
+                    if(val32 != null) {
+                        obj.@bundleArray = val32;
                     }
                     break;
                 case 12:
@@ -2164,9 +2140,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val34.CopyTo(val35, 0);
                     }
                     list6.CopyTo(val35, num8);
-                    RewardedInAppItem[] val36 = val35;
-                    if(val36 != null) {
-                        obj.@rewardArray = val36;
+                    if(val35 != null) {
+                        obj.@rewardArray = val35;
                     }
                     break;
                 default:
@@ -2237,9 +2212,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         val.CopyTo(val1, 0);
                     }
                     list.CopyTo(val1, num2);
-                    SevenDayRewardPerDay[] val2 = val1;
-                    if(val2 != null) {
-                        obj.@rewardArray = val2;
+                    if(val1 != null) {
+                        obj.@rewardArray = val1;
                     }
                     break;
                 default:
