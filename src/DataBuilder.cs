@@ -192,7 +192,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     private static AchievementElement Read(AchievementElement obj, ProtoBuf.ProtoReader source) {
         int num;
         while((num = source.ReadFieldHeader()) > 0) {
-            String val;
+            string val;
             switch(num) {
                 case 1:
                     if(obj == null) {
@@ -518,7 +518,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     private static EventNotification Read(EventNotification obj, ProtoBuf.ProtoReader source) {
         int num;
         while((num = source.ReadFieldHeader()) > 0) {
-            String val;
+            string val;
             switch(num) {
                 case 1:
                     if(obj == null) {
@@ -2270,7 +2270,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     private static SevenDayRewardPerDay Read(SevenDayRewardPerDay obj, ProtoBuf.ProtoReader source) {
         int num;
         while((num = source.ReadFieldHeader()) > 0) {
-            String val;
+            string val;
             switch(num) {
                 case 1:
                     if(obj == null) {
@@ -2364,7 +2364,7 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     private static StorePopupItem Read(StorePopupItem obj, ProtoBuf.ProtoReader source) {
         int num;
         while((num = source.ReadFieldHeader()) > 0) {
-            String val;
+            string val;
             switch(num) {
                 case 1:
                     if(obj == null) {
