@@ -28,9 +28,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
         // Only the exact type is accepted, and a subclass instance throws. Nothing identifying a
         // subtype is written, so Read could only rebuild the base type.
         if(obj.GetType() != typeof(AchievementContainer)) ThrowUnexpectedSubtype(typeof(AchievementContainer), obj.GetType());
-        StringForArray[] val = obj.@descOfAction;
-        if(val != null) {
-            foreach(var item in val) {
+        StringForArray[] descOfAction = obj.@descOfAction;
+        if(descOfAction != null) {
+            foreach(var item in descOfAction) {
                 // Null entries are skipped, so an array shrinks on a round trip: [a, null, b]
                 // reads back as [a, b], and later indices move down by one.
                 if(item != null) {
@@ -44,13 +44,13 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        AchievementElement[] val1 = obj.@actionArray;
-        if(val1 != null) {
-            foreach(var item1 in val1) {
-                if(item1 != null) {
+        AchievementElement[] actionArray = obj.@actionArray;
+        if(actionArray != null) {
+            foreach(var item in actionArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item1, dest);
-                    Write(item1, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
@@ -61,11 +61,11 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads an AchievementContainer, appending to any arrays already held by obj.
     /// </summary>
     private static AchievementContainer Read(AchievementContainer obj, ProtoBuf.ProtoReader source) {
-        int num;
+        int fieldNumber;
         // ReadFieldHeader returns 0 at the end of the current sub-item or stream, which ends the
         // loop.
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     // The instance is created only when the first field arrives, so an object
                     // supplied by the caller is filled in place.
@@ -75,8 +75,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         // read, for protobuf-net's object reference tracking.
                         ProtoReader.NoteObject(obj, source);
                     }
-                    StringForArray[] val = obj.@descOfAction;
-                    List<StringForArray> list = new List<StringForArray>();
+                    StringForArray[] descOfAction = obj.@descOfAction;
+                    List<StringForArray> addedDescOfAction = new List<StringForArray>();
                     // A do-while is needed because the outer ReadFieldHeader has already consumed
                     // the first element's header. TryReadFieldHeader consumes the next header only
                     // if it has the same field number. Otherwise it leaves the header for the
@@ -90,26 +90,26 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         // into an existing one.
                         StringForArray item = Read((StringForArray)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedDescOfAction.Add(item);
                     } while(source.TryReadFieldHeader(1));
-                    int num2;
-                    if(val == null) {
-                        num2 = 0;
+                    int descOfActionLength;
+                    if(descOfAction == null) {
+                        descOfActionLength = 0;
                     }else {
-                        num2 = val.Length;
+                        descOfActionLength = descOfAction.Length;
                     }
                     // Each run of field 1 is appended to what the array already holds; it never
                     // replaces it. Example: an existing array of 2 plus 3 elements on the wire
                     // gives a new array of 5, with the old entries at 0 and 1 and the new ones at
                     // 2 to 4. A field split into two runs by other fields is read as two runs and
                     // concatenated in wire order.
-                    StringForArray[] val2 = new StringForArray[num2 + list.Count];
-                    if(num2 != 0) {
-                        val.CopyTo(val2, 0);
+                    StringForArray[] newDescOfAction = new StringForArray[descOfActionLength + addedDescOfAction.Count];
+                    if(descOfActionLength != 0) {
+                        descOfAction.CopyTo(newDescOfAction, 0);
                     }
-                    list.CopyTo(val2, num2);
-                    if(val2 != null) {
-                        obj.@descOfAction = val2;
+                    addedDescOfAction.CopyTo(newDescOfAction, descOfActionLength);
+                    if(newDescOfAction != null) {
+                        obj.@descOfAction = newDescOfAction;
                     }
                     break;
                 case 2:
@@ -117,28 +117,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new AchievementContainer();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    AchievementElement[] val4 = obj.@actionArray;
-                    List<AchievementElement> list2 = new List<AchievementElement>();
+                    AchievementElement[] actionArray = obj.@actionArray;
+                    List<AchievementElement> addedActionArray = new List<AchievementElement>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         AchievementElement item = Read((AchievementElement)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list2.Add(item);
+                        addedActionArray.Add(item);
                     } while(source.TryReadFieldHeader(2));
-                    int num3;
-                    if(val4 == null) {
-                        num3 = 0;
+                    int actionArrayLength;
+                    if(actionArray == null) {
+                        actionArrayLength = 0;
                     }else {
-                        num3 = val4.Length;
+                        actionArrayLength = actionArray.Length;
                     }
                     // Appends to any existing actionArray under the same rule as field 1.
-                    AchievementElement[] val5 = new AchievementElement[num3 + list2.Count];
-                    if(num3 != 0) {
-                        val4.CopyTo(val5, 0);
+                    AchievementElement[] newActionArray = new AchievementElement[actionArrayLength + addedActionArray.Count];
+                    if(actionArrayLength != 0) {
+                        actionArray.CopyTo(newActionArray, 0);
                     }
-                    list2.CopyTo(val5, num3);
-                    if(val5 != null) {
-                        obj.@actionArray = val5;
+                    addedActionArray.CopyTo(newActionArray, actionArrayLength);
+                    if(newActionArray != null) {
+                        obj.@actionArray = newActionArray;
                     }
                     break;
                 default:
@@ -169,20 +169,20 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(AchievementElement obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(AchievementElement)) ThrowUnexpectedSubtype(typeof(AchievementElement), obj.GetType());
-        string val = obj.@appleAchievementKey;
-        if(val != null) {
+        string appleAchievementKey = obj.@appleAchievementKey;
+        if(appleAchievementKey != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(appleAchievementKey, dest);
         }
-        string val1 = obj.@action;
-        if(val1 != null) {
+        string action = obj.@action;
+        if(action != null) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val1, dest);
+            ProtoWriter.WriteString(action, dest);
         }
-        string val2 = obj.@parameter;
-        if(val2 != null) {
+        string parameter = obj.@parameter;
+        if(parameter != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val2, dest);
+            ProtoWriter.WriteString(parameter, dest);
         }
     }
     
@@ -190,18 +190,18 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads an AchievementElement; a repeated string field keeps the last value.
     /// </summary>
     private static AchievementElement Read(AchievementElement obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            string val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            string stringValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new AchievementElement();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@appleAchievementKey = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@appleAchievementKey = stringValue;
                     }
                     break;
                 case 2:
@@ -209,9 +209,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new AchievementElement();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@action = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@action = stringValue;
                     }
                     break;
                 case 3:
@@ -219,9 +219,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new AchievementElement();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@parameter = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@parameter = stringValue;
                     }
                     break;
                 default:
@@ -246,17 +246,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(DailyPuzzleCondition obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(DailyPuzzleCondition)) ThrowUnexpectedSubtype(typeof(DailyPuzzleCondition), obj.GetType());
-        int val = obj.@difficulty;
+        int difficulty = obj.@difficulty;
         // Zero is the default and leaves no bytes; on read, an absent field keeps whatever the new
         // instance already holds. A negative int goes out as a 10-byte varint under WriteInt32, so
         // -1 costs 10 bytes while 1 costs 1.
-        if(val != 0) {
+        if(difficulty != 0) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(difficulty, dest);
         }
-        StringForArray[] val1 = obj.@packageNameArray;
-        if(val1 != null) {
-            foreach(var item in val1) {
+        StringForArray[] packageNameArray = obj.@packageNameArray;
+        if(packageNameArray != null) {
+            foreach(var item in packageNameArray) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -265,20 +265,20 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        int val2 = obj.@unlockStarCount;
-        if(val2 != 0) {
+        int unlockStarCount = obj.@unlockStarCount;
+        if(unlockStarCount != 0) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val2, dest);
+            ProtoWriter.WriteInt32(unlockStarCount, dest);
         }
-        string val3 = obj.@dailyPuzzleName;
-        if(val3 != null) {
+        string dailyPuzzleName = obj.@dailyPuzzleName;
+        if(dailyPuzzleName != null) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val3, dest);
+            ProtoWriter.WriteString(dailyPuzzleName, dest);
         }
-        string val4 = obj.@dailyPuzzleDescription;
-        if(val4 != null) {
+        string dailyPuzzleDescription = obj.@dailyPuzzleDescription;
+        if(dailyPuzzleDescription != null) {
             ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val4, dest);
+            ProtoWriter.WriteString(dailyPuzzleDescription, dest);
         }
     }
     
@@ -287,46 +287,46 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// value.
     /// </summary>
     private static DailyPuzzleCondition Read(DailyPuzzleCondition obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            int val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            int intValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
+                    intValue = source.ReadInt32();
                     // If field 1 appears more than once, the last value read wins.
-                    obj.@difficulty = val;
+                    obj.@difficulty = intValue;
                     break;
                 case 2:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    StringForArray[] val1 = obj.@packageNameArray;
-                    List<StringForArray> list = new List<StringForArray>();
+                    StringForArray[] packageNameArray = obj.@packageNameArray;
+                    List<StringForArray> addedPackageNameArray = new List<StringForArray>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         StringForArray item = Read((StringForArray)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedPackageNameArray.Add(item);
                     } while(source.TryReadFieldHeader(2));
-                    int num2;
-                    if(val1 == null) {
-                        num2 = 0;
+                    int packageNameArrayLength;
+                    if(packageNameArray == null) {
+                        packageNameArrayLength = 0;
                     }else {
-                        num2 = val1.Length;
+                        packageNameArrayLength = packageNameArray.Length;
                     }
                     // New package names go after any already in packageNameArray.
-                    StringForArray[] val2 = new StringForArray[num2 + list.Count];
-                    if(num2 != 0) {
-                        val1.CopyTo(val2, 0);
+                    StringForArray[] newPackageNameArray = new StringForArray[packageNameArrayLength + addedPackageNameArray.Count];
+                    if(packageNameArrayLength != 0) {
+                        packageNameArray.CopyTo(newPackageNameArray, 0);
                     }
-                    list.CopyTo(val2, num2);
-                    if(val2 != null) {
-                        obj.@packageNameArray = val2;
+                    addedPackageNameArray.CopyTo(newPackageNameArray, packageNameArrayLength);
+                    if(newPackageNameArray != null) {
+                        obj.@packageNameArray = newPackageNameArray;
                     }
                     break;
                 case 3:
@@ -334,17 +334,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new DailyPuzzleCondition();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@unlockStarCount = val;
+                    intValue = source.ReadInt32();
+                    obj.@unlockStarCount = intValue;
                     break;
                 case 4:
                     if(obj == null) {
                         obj = new DailyPuzzleCondition();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val4 = source.ReadString();
-                    if(val4 != null) {
-                        obj.@dailyPuzzleName = val4;
+                    string dailyPuzzleName = source.ReadString();
+                    if(dailyPuzzleName != null) {
+                        obj.@dailyPuzzleName = dailyPuzzleName;
                     }
                     break;
                 case 5:
@@ -352,9 +352,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new DailyPuzzleCondition();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val5 = source.ReadString();
-                    if(val5 != null) {
-                        obj.@dailyPuzzleDescription = val5;
+                    string dailyPuzzleDescription = source.ReadString();
+                    if(dailyPuzzleDescription != null) {
+                        obj.@dailyPuzzleDescription = dailyPuzzleDescription;
                     }
                     break;
                 default:
@@ -379,14 +379,14 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(DrawPoint obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(DrawPoint)) ThrowUnexpectedSubtype(typeof(DrawPoint), obj.GetType());
-        int val = obj.@value;
-        if(val != 0) {
+        int value = obj.@value;
+        if(value != 0) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(value, dest);
         }
-        int[] val1 = obj.@drawPointArray;
-        if(val1 != null) {
-            foreach(var item in val1) {
+        int[] drawPointArray = obj.@drawPointArray;
+        if(drawPointArray != null) {
+            foreach(var item in drawPointArray) {
                 // Each value gets its own header (the unpacked form). For field 2 this costs one
                 // header byte per element over the packed form that Read also accepts.
                 ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
@@ -399,24 +399,24 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a DrawPoint, taking field 2 in either the unpacked or the packed form.
     /// </summary>
     private static DrawPoint Read(DrawPoint obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new DrawPoint();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    int val = source.ReadInt32();
-                    obj.@value = val;
+                    int value = source.ReadInt32();
+                    obj.@value = value;
                     break;
                 case 2:
                     if(obj == null) {
                         obj = new DrawPoint();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    int[] val1 = obj.@drawPointArray;
-                    List<int> list = new List<int>();
+                    int[] drawPointArray = obj.@drawPointArray;
+                    List<int> addedDrawPointArray = new List<int>();
                     // The writer always emits field 2 as one header per value, but this branch
                     // also accepts the packed form, where every value sits in one length-delimited
                     // block (wire type String). There, HasSubValue keeps reading varints until the
@@ -425,30 +425,30 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                     // type is checked again for each header of field 2.
                     do {
                         if(source.WireType != ProtoBuf.WireType.String) {
-                            list.Add(source.ReadInt32());
+                            addedDrawPointArray.Add(source.ReadInt32());
                         }else {
-                            ProtoBuf.SubItemToken actualBuffer = ProtoReader.StartSubItem(source);
+                            ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                             while(ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) {
-                                list.Add(source.ReadInt32());
+                                addedDrawPointArray.Add(source.ReadInt32());
                             }
-                            ProtoReader.EndSubItem(actualBuffer, source);
+                            ProtoReader.EndSubItem(token, source);
                         }
                     } while(source.TryReadFieldHeader(2));
-                    int num2;
-                    if(val1 == null) {
-                        num2 = 0;
+                    int drawPointArrayLength;
+                    if(drawPointArray == null) {
+                        drawPointArrayLength = 0;
                     }else {
-                        num2 = val1.Length;
+                        drawPointArrayLength = drawPointArray.Length;
                     }
                     // Old points stay first and newly read ones follow. Example: 4 existing plus 2
                     // read gives 6.
-                    int[] val2 = new int[num2 + list.Count];
-                    if(num2 != 0) {
-                        val1.CopyTo(val2, 0);
+                    int[] newDrawPointArray = new int[drawPointArrayLength + addedDrawPointArray.Count];
+                    if(drawPointArrayLength != 0) {
+                        drawPointArray.CopyTo(newDrawPointArray, 0);
                     }
-                    list.CopyTo(val2, num2);
-                    if(val2 != null) {
-                        obj.@drawPointArray = val2;
+                    addedDrawPointArray.CopyTo(newDrawPointArray, drawPointArrayLength);
+                    if(newDrawPointArray != null) {
+                        obj.@drawPointArray = newDrawPointArray;
                     }
                     break;
                 default:
@@ -473,42 +473,42 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(EventNotification obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(EventNotification)) ThrowUnexpectedSubtype(typeof(EventNotification), obj.GetType());
-        string val = obj.@uniqueKey;
-        if(val != null) {
+        string uniqueKey = obj.@uniqueKey;
+        if(uniqueKey != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(uniqueKey, dest);
         }
-        string val1 = obj.@itemKey;
-        if(val1 != null) {
+        string itemKey = obj.@itemKey;
+        if(itemKey != null) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val1, dest);
+            ProtoWriter.WriteString(itemKey, dest);
         }
-        int val2 = obj.@itemCount;
-        if(val2 != 0) {
+        int itemCount = obj.@itemCount;
+        if(itemCount != 0) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val2, dest);
+            ProtoWriter.WriteInt32(itemCount, dest);
         }
-        string val3 = obj.@title;
-        if(val3 != null) {
+        string title = obj.@title;
+        if(title != null) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val3, dest);
+            ProtoWriter.WriteString(title, dest);
         }
-        string val4 = obj.@content;
-        if(val4 != null) {
+        string content = obj.@content;
+        if(content != null) {
             ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val4, dest);
+            ProtoWriter.WriteString(content, dest);
         }
-        string val5 = obj.@message;
-        if(val5 != null) {
+        string message = obj.@message;
+        if(message != null) {
             ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val5, dest);
+            ProtoWriter.WriteString(message, dest);
         }
-        bool val6 = obj.@isAndroid;
+        bool isAndroid = obj.@isAndroid;
         // Only true is written. False leaves no bytes and reads back as whatever the new instance
         // holds.
-        if(val6) {
+        if(isAndroid) {
             ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(val6, dest);
+            ProtoWriter.WriteBoolean(isAndroid, dest);
         }
     }
     
@@ -516,18 +516,18 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads an EventNotification; each field keeps the last value seen.
     /// </summary>
     private static EventNotification Read(EventNotification obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            string val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            string stringValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new EventNotification();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@uniqueKey = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@uniqueKey = stringValue;
                     }
                     break;
                 case 2:
@@ -535,9 +535,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new EventNotification();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@itemKey = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@itemKey = stringValue;
                     }
                     break;
                 case 3:
@@ -545,17 +545,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new EventNotification();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    int val1 = source.ReadInt32();
-                    obj.@itemCount = val1;
+                    int itemCount = source.ReadInt32();
+                    obj.@itemCount = itemCount;
                     break;
                 case 4:
                     if(obj == null) {
                         obj = new EventNotification();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@title = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@title = stringValue;
                     }
                     break;
                 case 5:
@@ -563,9 +563,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new EventNotification();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@content = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@content = stringValue;
                     }
                     break;
                 case 6:
@@ -573,9 +573,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new EventNotification();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@message = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@message = stringValue;
                     }
                     break;
                 case 7:
@@ -583,8 +583,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new EventNotification();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    bool val2 = source.ReadBoolean();
-                    obj.@isAndroid = val2;
+                    bool isAndroid = source.ReadBoolean();
+                    obj.@isAndroid = isAndroid;
                     break;
                 default:
                     if(obj == null) {
@@ -607,9 +607,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(FormulaBalance obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(FormulaBalance)) ThrowUnexpectedSubtype(typeof(FormulaBalance), obj.GetType());
-        KeyValue[] val = obj.@keyValueArray;
-        if(val != null) {
-            foreach(var item in val) {
+        KeyValue[] keyValueArray = obj.@keyValueArray;
+        if(keyValueArray != null) {
+            foreach(var item in keyValueArray) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -624,36 +624,36 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a FormulaBalance, appending KeyValue entries after any already present.
     /// </summary>
     private static FormulaBalance Read(FormulaBalance obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new FormulaBalance();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    KeyValue[] val = obj.@keyValueArray;
-                    List<KeyValue> list = new List<KeyValue>();
+                    KeyValue[] keyValueArray = obj.@keyValueArray;
+                    List<KeyValue> addedKeyValueArray = new List<KeyValue>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         KeyValue item = Read((KeyValue)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedKeyValueArray.Add(item);
                     } while(source.TryReadFieldHeader(1));
-                    int num2;
-                    if(val == null) {
-                        num2 = 0;
+                    int keyValueArrayLength;
+                    if(keyValueArray == null) {
+                        keyValueArrayLength = 0;
                     }else {
-                        num2 = val.Length;
+                        keyValueArrayLength = keyValueArray.Length;
                     }
                     // Appends to the existing keyValueArray rather than replacing it.
-                    KeyValue[] val1 = new KeyValue[num2 + list.Count];
-                    if(num2 != 0) {
-                        val.CopyTo(val1, 0);
+                    KeyValue[] newKeyValueArray = new KeyValue[keyValueArrayLength + addedKeyValueArray.Count];
+                    if(keyValueArrayLength != 0) {
+                        keyValueArray.CopyTo(newKeyValueArray, 0);
                     }
-                    list.CopyTo(val1, num2);
-                    if(val1 != null) {
-                        obj.@keyValueArray = val1;
+                    addedKeyValueArray.CopyTo(newKeyValueArray, keyValueArrayLength);
+                    if(newKeyValueArray != null) {
+                        obj.@keyValueArray = newKeyValueArray;
                     }
                     break;
                 default:
@@ -678,10 +678,10 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(GameOption obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(GameOption)) ThrowUnexpectedSubtype(typeof(GameOption), obj.GetType());
-        string val = obj.@key;
-        if(val != null) {
+        string key = obj.@key;
+        if(key != null) {
             ProtoWriter.WriteFieldHeader(100, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(key, dest);
         }
     }
     
@@ -689,17 +689,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a GameOption, whose only known field is 100.
     /// </summary>
     private static GameOption Read(GameOption obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 100:
                     if(obj == null) {
                         obj = new GameOption();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val = source.ReadString();
-                    if(val != null) {
-                        obj.@key = val;
+                    string key = source.ReadString();
+                    if(key != null) {
+                        obj.@key = key;
                     }
                     break;
                 default:
@@ -724,25 +724,25 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(HintData obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(HintData)) ThrowUnexpectedSubtype(typeof(HintData), obj.GetType());
-        int val = obj.@srcDotIndex1;
-        if(val != 0) {
+        int srcDotIndex1 = obj.@srcDotIndex1;
+        if(srcDotIndex1 != 0) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(srcDotIndex1, dest);
         }
-        int val1 = obj.@srcDotIndex2;
-        if(val1 != 0) {
+        int srcDotIndex2 = obj.@srcDotIndex2;
+        if(srcDotIndex2 != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
+            ProtoWriter.WriteInt32(srcDotIndex2, dest);
         }
-        int val2 = obj.@dstDotIndex;
-        if(val2 != 0) {
+        int dstDotIndex = obj.@dstDotIndex;
+        if(dstDotIndex != 0) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val2, dest);
+            ProtoWriter.WriteInt32(dstDotIndex, dest);
         }
-        int val3 = obj.@color;
-        if(val3 != 0) {
+        int color = obj.@color;
+        if(color != 0) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val3, dest);
+            ProtoWriter.WriteInt32(color, dest);
         }
     }
     
@@ -750,41 +750,41 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a HintData; each index keeps the last value seen.
     /// </summary>
     private static HintData Read(HintData obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            int val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            int intValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new HintData();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@srcDotIndex1 = val;
+                    intValue = source.ReadInt32();
+                    obj.@srcDotIndex1 = intValue;
                     break;
                 case 2:
                     if(obj == null) {
                         obj = new HintData();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@srcDotIndex2 = val;
+                    intValue = source.ReadInt32();
+                    obj.@srcDotIndex2 = intValue;
                     break;
                 case 3:
                     if(obj == null) {
                         obj = new HintData();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@dstDotIndex = val;
+                    intValue = source.ReadInt32();
+                    obj.@dstDotIndex = intValue;
                     break;
                 case 4:
                     if(obj == null) {
                         obj = new HintData();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@color = val;
+                    intValue = source.ReadInt32();
+                    obj.@color = intValue;
                     break;
                 default:
                     if(obj == null) {
@@ -807,14 +807,14 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(IAPBundledProduction obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(IAPBundledProduction)) ThrowUnexpectedSubtype(typeof(IAPBundledProduction), obj.GetType());
-        string val = obj.@bundledItemKey;
-        if(val != null) {
+        string bundledItemKey = obj.@bundledItemKey;
+        if(bundledItemKey != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(bundledItemKey, dest);
         }
-        StringIntPair[] val1 = obj.@innerItemArray;
-        if(val1 != null) {
-            foreach(var item in val1) {
+        StringIntPair[] innerItemArray = obj.@innerItemArray;
+        if(innerItemArray != null) {
+            foreach(var item in innerItemArray) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -829,17 +829,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads an IAPBundledProduction, appending inner pairs after any existing ones.
     /// </summary>
     private static IAPBundledProduction Read(IAPBundledProduction obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new IAPBundledProduction();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val = source.ReadString();
-                    if(val != null) {
-                        obj.@bundledItemKey = val;
+                    string bundledItemKey = source.ReadString();
+                    if(bundledItemKey != null) {
+                        obj.@bundledItemKey = bundledItemKey;
                     }
                     break;
                 case 2:
@@ -847,28 +847,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new IAPBundledProduction();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    StringIntPair[] val1 = obj.@innerItemArray;
-                    List<StringIntPair> list = new List<StringIntPair>();
+                    StringIntPair[] innerItemArray = obj.@innerItemArray;
+                    List<StringIntPair> addedInnerItemArray = new List<StringIntPair>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         StringIntPair item = Read((StringIntPair)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedInnerItemArray.Add(item);
                     } while(source.TryReadFieldHeader(2));
-                    int num2;
-                    if(val1 == null) {
-                        num2 = 0;
+                    int innerItemArrayLength;
+                    if(innerItemArray == null) {
+                        innerItemArrayLength = 0;
                     }else {
-                        num2 = val1.Length;
+                        innerItemArrayLength = innerItemArray.Length;
                     }
                     // Appends to innerItemArray, keeping the existing pairs first.
-                    StringIntPair[] val2 = new StringIntPair[num2 + list.Count];
-                    if(num2 != 0) {
-                        val1.CopyTo(val2, 0);
+                    StringIntPair[] newInnerItemArray = new StringIntPair[innerItemArrayLength + addedInnerItemArray.Count];
+                    if(innerItemArrayLength != 0) {
+                        innerItemArray.CopyTo(newInnerItemArray, 0);
                     }
-                    list.CopyTo(val2, num2);
-                    if(val2 != null) {
-                        obj.@innerItemArray = val2;
+                    addedInnerItemArray.CopyTo(newInnerItemArray, innerItemArrayLength);
+                    if(newInnerItemArray != null) {
+                        obj.@innerItemArray = newInnerItemArray;
                     }
                     break;
                 default:
@@ -892,14 +892,14 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(IngameInventoryList obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(IngameInventoryList)) ThrowUnexpectedSubtype(typeof(IngameInventoryList), obj.GetType());
-        string val = obj.@itemType;
-        if(val != null) {
+        string itemType = obj.@itemType;
+        if(itemType != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(itemType, dest);
         }
-        InventoryReference[] val1 = obj.@invenReferenceArray;
-        if(val1 != null) {
-            foreach(var item in val1) {
+        InventoryReference[] invenReferenceArray = obj.@invenReferenceArray;
+        if(invenReferenceArray != null) {
+            foreach(var item in invenReferenceArray) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -914,17 +914,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads an IngameInventoryList, appending references.
     /// </summary>
     private static IngameInventoryList Read(IngameInventoryList obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new IngameInventoryList();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val = source.ReadString();
-                    if(val != null) {
-                        obj.@itemType = val;
+                    string itemType = source.ReadString();
+                    if(itemType != null) {
+                        obj.@itemType = itemType;
                     }
                     break;
                 case 2:
@@ -932,28 +932,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new IngameInventoryList();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    InventoryReference[] val1 = obj.@invenReferenceArray;
-                    List<InventoryReference> list = new List<InventoryReference>();
+                    InventoryReference[] invenReferenceArray = obj.@invenReferenceArray;
+                    List<InventoryReference> addedInvenReferenceArray = new List<InventoryReference>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         InventoryReference item = Read((InventoryReference)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedInvenReferenceArray.Add(item);
                     } while(source.TryReadFieldHeader(2));
-                    int num2;
-                    if(val1 == null) {
-                        num2 = 0;
+                    int invenReferenceArrayLength;
+                    if(invenReferenceArray == null) {
+                        invenReferenceArrayLength = 0;
                     }else {
-                        num2 = val1.Length;
+                        invenReferenceArrayLength = invenReferenceArray.Length;
                     }
                     // Appends to invenReferenceArray in wire order.
-                    InventoryReference[] val2 = new InventoryReference[num2 + list.Count];
-                    if(num2 != 0) {
-                        val1.CopyTo(val2, 0);
+                    InventoryReference[] newInvenReferenceArray = new InventoryReference[invenReferenceArrayLength + addedInvenReferenceArray.Count];
+                    if(invenReferenceArrayLength != 0) {
+                        invenReferenceArray.CopyTo(newInvenReferenceArray, 0);
                     }
-                    list.CopyTo(val2, num2);
-                    if(val2 != null) {
-                        obj.@invenReferenceArray = val2;
+                    addedInvenReferenceArray.CopyTo(newInvenReferenceArray, invenReferenceArrayLength);
+                    if(newInvenReferenceArray != null) {
+                        obj.@invenReferenceArray = newInvenReferenceArray;
                     }
                     break;
                 default:
@@ -978,15 +978,15 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(InventoryReference obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(InventoryReference)) ThrowUnexpectedSubtype(typeof(InventoryReference), obj.GetType());
-        string val = obj.@itemKey;
-        if(val != null) {
+        string itemKey = obj.@itemKey;
+        if(itemKey != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(itemKey, dest);
         }
-        int val1 = obj.@itemIndex;
-        if(val1 != 0) {
+        int itemIndex = obj.@itemIndex;
+        if(itemIndex != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
+            ProtoWriter.WriteInt32(itemIndex, dest);
         }
     }
     
@@ -994,17 +994,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads an InventoryReference.
     /// </summary>
     private static InventoryReference Read(InventoryReference obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new InventoryReference();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val = source.ReadString();
-                    if(val != null) {
-                        obj.@itemKey = val;
+                    string itemKey = source.ReadString();
+                    if(itemKey != null) {
+                        obj.@itemKey = itemKey;
                     }
                     break;
                 case 2:
@@ -1012,8 +1012,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new InventoryReference();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    int val1 = source.ReadInt32();
-                    obj.@itemIndex = val1;
+                    int itemIndex = source.ReadInt32();
+                    obj.@itemIndex = itemIndex;
                     break;
                 default:
                     if(obj == null) {
@@ -1036,33 +1036,33 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(KeyValue obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(KeyValue)) ThrowUnexpectedSubtype(typeof(KeyValue), obj.GetType());
-        int val = obj.@key;
-        if(val != 0) {
+        int key = obj.@key;
+        if(key != 0) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(key, dest);
         }
-        float val1 = obj.@value;
+        float value = obj.@value;
         // The float is written only when it compares unequal to zero. -0.0 compares equal and is
         // omitted, so it reads back as the new instance's default. NaN compares unequal and is
         // written, taking 4 bytes under Fixed32.
-        if(val1 != 0) {
+        if(value != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed32, dest);
-            ProtoWriter.WriteSingle(val1, dest);
+            ProtoWriter.WriteSingle(value, dest);
         }
-        string val2 = obj.@description;
-        if(val2 != null) {
+        string description = obj.@description;
+        if(description != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val2, dest);
+            ProtoWriter.WriteString(description, dest);
         }
-        string val3 = obj.@pushTitle;
-        if(val3 != null) {
+        string pushTitle = obj.@pushTitle;
+        if(pushTitle != null) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val3, dest);
+            ProtoWriter.WriteString(pushTitle, dest);
         }
-        string val4 = obj.@pushMessage;
-        if(val4 != null) {
+        string pushMessage = obj.@pushMessage;
+        if(pushMessage != null) {
             ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val4, dest);
+            ProtoWriter.WriteString(pushMessage, dest);
         }
     }
     
@@ -1070,34 +1070,34 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a KeyValue; field 2 must arrive as a 4-byte fixed value to match ReadSingle.
     /// </summary>
     private static KeyValue Read(KeyValue obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            int val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            int intValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new KeyValue();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@key = val;
+                    intValue = source.ReadInt32();
+                    obj.@key = intValue;
                     break;
                 case 2:
                     if(obj == null) {
                         obj = new KeyValue();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    float val1 = source.ReadSingle();
-                    obj.@value = val1;
+                    float value = source.ReadSingle();
+                    obj.@value = value;
                     break;
                 case 3:
                     if(obj == null) {
                         obj = new KeyValue();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val2 = source.ReadString();
-                    if(val2 != null) {
-                        obj.@description = val2;
+                    string description = source.ReadString();
+                    if(description != null) {
+                        obj.@description = description;
                     }
                     break;
                 case 4:
@@ -1105,9 +1105,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new KeyValue();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val3 = source.ReadString();
-                    if(val3 != null) {
-                        obj.@pushTitle = val3;
+                    string pushTitle = source.ReadString();
+                    if(pushTitle != null) {
+                        obj.@pushTitle = pushTitle;
                     }
                     break;
                 case 5:
@@ -1115,9 +1115,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new KeyValue();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val4 = source.ReadString();
-                    if(val4 != null) {
-                        obj.@pushMessage = val4;
+                    string pushMessage = source.ReadString();
+                    if(pushMessage != null) {
+                        obj.@pushMessage = pushMessage;
                     }
                     break;
                 default:
@@ -1142,39 +1142,39 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(Level obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(Level)) ThrowUnexpectedSubtype(typeof(Level), obj.GetType());
-        int val = obj.@levelIndex;
-        if(val != 0) {
+        int levelIndex = obj.@levelIndex;
+        if(levelIndex != 0) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(levelIndex, dest);
         }
-        int val1 = obj.@height;
-        if(val1 != 0) {
+        int height = obj.@height;
+        if(height != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
+            ProtoWriter.WriteInt32(height, dest);
         }
-        int val2 = obj.@width;
-        if(val2 != 0) {
+        int width = obj.@width;
+        if(width != 0) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val2, dest);
+            ProtoWriter.WriteInt32(width, dest);
         }
         // sumOfDistance and sumOfArea take a fixed 4 bytes each when present, and the float's bits
         // come back unchanged.
-        float val3 = obj.@sumOfDistance;
-        if(val3 != 0) {
+        float sumOfDistance = obj.@sumOfDistance;
+        if(sumOfDistance != 0) {
             // Level writes no field 4; if data carries one, Read skips it in the default case.
             // Field numbers are the wire contract: renumbering one here and in Read makes existing
             // data land in another member or be dropped.
             ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Fixed32, dest);
-            ProtoWriter.WriteSingle(val3, dest);
+            ProtoWriter.WriteSingle(sumOfDistance, dest);
         }
-        float val4 = obj.@sumOfArea;
-        if(val4 != 0) {
+        float sumOfArea = obj.@sumOfArea;
+        if(sumOfArea != 0) {
             ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Fixed32, dest);
-            ProtoWriter.WriteSingle(val4, dest);
+            ProtoWriter.WriteSingle(sumOfArea, dest);
         }
-        DrawPoint[] val5 = obj.@startPointArray;
-        if(val5 != null) {
-            foreach(var item in val5) {
+        DrawPoint[] startPointArray = obj.@startPointArray;
+        if(startPointArray != null) {
+            foreach(var item in startPointArray) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -1183,44 +1183,44 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        DrawPoint[] val6 = obj.@answerPointArray;
-        if(val6 != null) {
-            foreach(var item1 in val6) {
-                if(item1 != null) {
+        DrawPoint[] answerPointArray = obj.@answerPointArray;
+        if(answerPointArray != null) {
+            foreach(var item in answerPointArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item1, dest);
-                    Write(item1, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
-        HintData[] val7 = obj.@hintDataArray;
-        if(val7 != null) {
-            foreach(var item2 in val7) {
-                if(item2 != null) {
+        HintData[] hintDataArray = obj.@hintDataArray;
+        if(hintDataArray != null) {
+            foreach(var item in hintDataArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item2, dest);
-                    Write(item2, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
-        bool val8 = obj.@canBeReceivedGift;
-        if(val8) {
+        bool canBeReceivedGift = obj.@canBeReceivedGift;
+        if(canBeReceivedGift) {
             ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(val8, dest);
+            ProtoWriter.WriteBoolean(canBeReceivedGift, dest);
         }
-        int val9 = obj.@artLevelProperty;
-        if(val9 != 0) {
+        int artLevelProperty = obj.@artLevelProperty;
+        if(artLevelProperty != 0) {
             ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val9, dest);
+            ProtoWriter.WriteInt32(artLevelProperty, dest);
         }
-        string val10 = obj.@key;
-        if(val10 != null) {
+        string key = obj.@key;
+        if(key != null) {
             // The key sits under field 100, as it does for Package, RewardedInAppItem and
             // GameOption. Each Read has a matching case 100.
             ProtoWriter.WriteFieldHeader(100, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val10, dest);
+            ProtoWriter.WriteString(key, dest);
         }
     }
     
@@ -1228,77 +1228,77 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a Level, appending the three arrays and keeping the last value of each scalar.
     /// </summary>
     private static Level Read(Level obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            int val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            int intValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@levelIndex = val;
+                    intValue = source.ReadInt32();
+                    obj.@levelIndex = intValue;
                     break;
                 case 2:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@height = val;
+                    intValue = source.ReadInt32();
+                    obj.@height = intValue;
                     break;
                 case 3:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@width = val;
+                    intValue = source.ReadInt32();
+                    obj.@width = intValue;
                     break;
                 case 5:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    float val1 = source.ReadSingle();
-                    obj.@sumOfDistance = val1;
+                    float sumOfDistance = source.ReadSingle();
+                    obj.@sumOfDistance = sumOfDistance;
                     break;
                 case 6:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    float val2 = source.ReadSingle();
-                    obj.@sumOfArea = val2;
+                    float sumOfArea = source.ReadSingle();
+                    obj.@sumOfArea = sumOfArea;
                     break;
                 case 7:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    DrawPoint[] val3 = obj.@startPointArray;
-                    List<DrawPoint> list = new List<DrawPoint>();
+                    DrawPoint[] startPointArray = obj.@startPointArray;
+                    List<DrawPoint> addedStartPointArray = new List<DrawPoint>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         DrawPoint item = Read((DrawPoint)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedStartPointArray.Add(item);
                     } while(source.TryReadFieldHeader(7));
-                    int num2;
-                    if(val3 == null) {
-                        num2 = 0;
+                    int startPointArrayLength;
+                    if(startPointArray == null) {
+                        startPointArrayLength = 0;
                     }else {
-                        num2 = val3.Length;
+                        startPointArrayLength = startPointArray.Length;
                     }
                     // Start points append in wire order after any existing ones.
-                    DrawPoint[] val4 = new DrawPoint[num2 + list.Count];
-                    if(num2 != 0) {
-                        val3.CopyTo(val4, 0);
+                    DrawPoint[] newStartPointArray = new DrawPoint[startPointArrayLength + addedStartPointArray.Count];
+                    if(startPointArrayLength != 0) {
+                        startPointArray.CopyTo(newStartPointArray, 0);
                     }
-                    list.CopyTo(val4, num2);
-                    if(val4 != null) {
-                        obj.@startPointArray = val4;
+                    addedStartPointArray.CopyTo(newStartPointArray, startPointArrayLength);
+                    if(newStartPointArray != null) {
+                        obj.@startPointArray = newStartPointArray;
                     }
                     break;
                 case 8:
@@ -1306,29 +1306,29 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    DrawPoint[] val6 = obj.@answerPointArray;
-                    List<DrawPoint> list1 = new List<DrawPoint>();
+                    DrawPoint[] answerPointArray = obj.@answerPointArray;
+                    List<DrawPoint> addedAnswerPointArray = new List<DrawPoint>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         DrawPoint item = Read((DrawPoint)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list1.Add(item);
+                        addedAnswerPointArray.Add(item);
                     } while(source.TryReadFieldHeader(8));
-                    int num3;
-                    if(val6 == null) {
-                        num3 = 0;
+                    int answerPointArrayLength;
+                    if(answerPointArray == null) {
+                        answerPointArrayLength = 0;
                     }else {
-                        num3 = val6.Length;
+                        answerPointArrayLength = answerPointArray.Length;
                     }
                     // Answer points append independently of the start points, since each has its
                     // own field number.
-                    DrawPoint[] val7 = new DrawPoint[num3 + list1.Count];
-                    if(num3 != 0) {
-                        val6.CopyTo(val7, 0);
+                    DrawPoint[] newAnswerPointArray = new DrawPoint[answerPointArrayLength + addedAnswerPointArray.Count];
+                    if(answerPointArrayLength != 0) {
+                        answerPointArray.CopyTo(newAnswerPointArray, 0);
                     }
-                    list1.CopyTo(val7, num3);
-                    if(val7 != null) {
-                        obj.@answerPointArray = val7;
+                    addedAnswerPointArray.CopyTo(newAnswerPointArray, answerPointArrayLength);
+                    if(newAnswerPointArray != null) {
+                        obj.@answerPointArray = newAnswerPointArray;
                     }
                     break;
                 case 9:
@@ -1336,28 +1336,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    HintData[] val9 = obj.@hintDataArray;
-                    List<HintData> list2 = new List<HintData>();
+                    HintData[] hintDataArray = obj.@hintDataArray;
+                    List<HintData> addedHintDataArray = new List<HintData>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         HintData item = Read((HintData)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list2.Add(item);
+                        addedHintDataArray.Add(item);
                     } while(source.TryReadFieldHeader(9));
-                    int num4;
-                    if(val9 == null) {
-                        num4 = 0;
+                    int hintDataArrayLength;
+                    if(hintDataArray == null) {
+                        hintDataArrayLength = 0;
                     }else {
-                        num4 = val9.Length;
+                        hintDataArrayLength = hintDataArray.Length;
                     }
                     // Hints append after any existing hintDataArray entries.
-                    HintData[] val10 = new HintData[num4 + list2.Count];
-                    if(num4 != 0) {
-                        val9.CopyTo(val10, 0);
+                    HintData[] newHintDataArray = new HintData[hintDataArrayLength + addedHintDataArray.Count];
+                    if(hintDataArrayLength != 0) {
+                        hintDataArray.CopyTo(newHintDataArray, 0);
                     }
-                    list2.CopyTo(val10, num4);
-                    if(val10 != null) {
-                        obj.@hintDataArray = val10;
+                    addedHintDataArray.CopyTo(newHintDataArray, hintDataArrayLength);
+                    if(newHintDataArray != null) {
+                        obj.@hintDataArray = newHintDataArray;
                     }
                     break;
                 case 10:
@@ -1365,25 +1365,25 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    bool val12 = source.ReadBoolean();
-                    obj.@canBeReceivedGift = val12;
+                    bool canBeReceivedGift = source.ReadBoolean();
+                    obj.@canBeReceivedGift = canBeReceivedGift;
                     break;
                 case 11:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@artLevelProperty = val;
+                    intValue = source.ReadInt32();
+                    obj.@artLevelProperty = intValue;
                     break;
                 case 100:
                     if(obj == null) {
                         obj = new Level();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val13 = source.ReadString();
-                    if(val13 != null) {
-                        obj.@key = val13;
+                    string key = source.ReadString();
+                    if(key != null) {
+                        obj.@key = key;
                     }
                     break;
                 default:
@@ -1408,36 +1408,36 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(Package obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(Package)) ThrowUnexpectedSubtype(typeof(Package), obj.GetType());
-        string val = obj.@packageName;
-        if(val != null) {
+        string packageName = obj.@packageName;
+        if(packageName != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(packageName, dest);
         }
-        int val1 = obj.@page;
-        if(val1 != 0) {
+        int page = obj.@page;
+        if(page != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
+            ProtoWriter.WriteInt32(page, dest);
         }
-        string val2 = obj.@description;
-        if(val2 != null) {
+        string description = obj.@description;
+        if(description != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val2, dest);
+            ProtoWriter.WriteString(description, dest);
         }
-        bool val3 = obj.@listedOnPackageScene;
-        if(val3) {
+        bool listedOnPackageScene = obj.@listedOnPackageScene;
+        if(listedOnPackageScene) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(val3, dest);
+            ProtoWriter.WriteBoolean(listedOnPackageScene, dest);
         }
-        PackageUnlockCondition val4 = obj.@unlockCondition;
-        if(val4 != null) {
+        PackageUnlockCondition unlockCondition = obj.@unlockCondition;
+        if(unlockCondition != null) {
             ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val4, dest);
-            Write(val4, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(unlockCondition, dest);
+            Write(unlockCondition, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
-        Level[] val5 = obj.@levelArray;
-        if(val5 != null) {
-            foreach(var item in val5) {
+        Level[] levelArray = obj.@levelArray;
+        if(levelArray != null) {
+            foreach(var item in levelArray) {
                 if(item != null) {
                     // Levels use field 50. Read must use the same number both in its case label
                     // and in TryReadFieldHeader(50), or a run of levels is cut after its first
@@ -1449,10 +1449,10 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        string val6 = obj.@key;
-        if(val6 != null) {
+        string key = obj.@key;
+        if(key != null) {
             ProtoWriter.WriteFieldHeader(100, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val6, dest);
+            ProtoWriter.WriteString(key, dest);
         }
     }
     
@@ -1460,18 +1460,18 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a Package; levels append, and the unlock condition merges into any existing one.
     /// </summary>
     private static Package Read(Package obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            int val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            int intValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new Package();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val1 = source.ReadString();
-                    if(val1 != null) {
-                        obj.@packageName = val1;
+                    string packageName = source.ReadString();
+                    if(packageName != null) {
+                        obj.@packageName = packageName;
                     }
                     break;
                 case 2:
@@ -1479,17 +1479,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Package();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@page = val;
+                    intValue = source.ReadInt32();
+                    obj.@page = intValue;
                     break;
                 case 3:
                     if(obj == null) {
                         obj = new Package();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val2 = source.ReadString();
-                    if(val2 != null) {
-                        obj.@description = val2;
+                    string description = source.ReadString();
+                    if(description != null) {
+                        obj.@description = description;
                     }
                     break;
                 case 4:
@@ -1497,26 +1497,26 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Package();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    bool val3 = source.ReadBoolean();
-                    obj.@listedOnPackageScene = val3;
+                    bool listedOnPackageScene = source.ReadBoolean();
+                    obj.@listedOnPackageScene = listedOnPackageScene;
                     break;
                 case 5:
                     if(obj == null) {
                         obj = new Package();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    PackageUnlockCondition val4 = obj.@unlockCondition;
-                    ProtoBuf.SubItemToken val5 = ProtoReader.StartSubItem(source);
+                    PackageUnlockCondition unlockCondition = obj.@unlockCondition;
+                    ProtoBuf.SubItemToken unlockConditionToken = ProtoReader.StartSubItem(source);
                     // The existing unlockCondition is passed in, so a second occurrence of field 5
                     // merges into the same object instead of replacing it. A later starCount
                     // overwrites the earlier one, while a field absent from the later occurrence
                     // keeps its earlier value.
-                    PackageUnlockCondition val6 = Read(val4, source);
-                    ProtoReader.EndSubItem(val5, source);
+                    PackageUnlockCondition mergedUnlockCondition = Read(unlockCondition, source);
+                    ProtoReader.EndSubItem(unlockConditionToken, source);
                     // Read returns an instance on every path, so once field 5 appears the member
                     // is always assigned.
-                    if(val6 != null) {
-                        obj.@unlockCondition = val6;
+                    if(mergedUnlockCondition != null) {
+                        obj.@unlockCondition = mergedUnlockCondition;
                     }
                     break;
                 case 50:
@@ -1524,28 +1524,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Package();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    Level[] val8 = obj.@levelArray;
-                    List<Level> list = new List<Level>();
+                    Level[] levelArray = obj.@levelArray;
+                    List<Level> addedLevelArray = new List<Level>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         Level item = Read((Level)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedLevelArray.Add(item);
                     } while(source.TryReadFieldHeader(50));
-                    int num2;
-                    if(val8 == null) {
-                        num2 = 0;
+                    int levelArrayLength;
+                    if(levelArray == null) {
+                        levelArrayLength = 0;
                     }else {
-                        num2 = val8.Length;
+                        levelArrayLength = levelArray.Length;
                     }
                     // Each level read here is a fresh instance appended after existing levels.
-                    Level[] val9 = new Level[num2 + list.Count];
-                    if(num2 != 0) {
-                        val8.CopyTo(val9, 0);
+                    Level[] newLevelArray = new Level[levelArrayLength + addedLevelArray.Count];
+                    if(levelArrayLength != 0) {
+                        levelArray.CopyTo(newLevelArray, 0);
                     }
-                    list.CopyTo(val9, num2);
-                    if(val9 != null) {
-                        obj.@levelArray = val9;
+                    addedLevelArray.CopyTo(newLevelArray, levelArrayLength);
+                    if(newLevelArray != null) {
+                        obj.@levelArray = newLevelArray;
                     }
                     break;
                 case 100:
@@ -1553,9 +1553,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Package();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val11 = source.ReadString();
-                    if(val11 != null) {
-                        obj.@key = val11;
+                    string key = source.ReadString();
+                    if(key != null) {
+                        obj.@key = key;
                     }
                     break;
                 default:
@@ -1579,16 +1579,16 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(PackageUnlockCondition obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(PackageUnlockCondition)) ThrowUnexpectedSubtype(typeof(PackageUnlockCondition), obj.GetType());
-        int val = obj.@starCount;
-        if(val != 0) {
+        int starCount = obj.@starCount;
+        if(starCount != 0) {
             // Numbering here starts at 2, so a field 1 found in data is skipped on read.
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(starCount, dest);
         }
-        string val1 = obj.@unlockPackageName;
-        if(val1 != null) {
+        string unlockPackageName = obj.@unlockPackageName;
+        if(unlockPackageName != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val1, dest);
+            ProtoWriter.WriteString(unlockPackageName, dest);
         }
     }
     
@@ -1596,26 +1596,26 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a PackageUnlockCondition; field numbers other than 2 and 3 are skipped.
     /// </summary>
     private static PackageUnlockCondition Read(PackageUnlockCondition obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            int val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            int intValue;
+            switch(fieldNumber) {
                 case 2:
                     if(obj == null) {
                         obj = new PackageUnlockCondition();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@starCount = val;
+                    intValue = source.ReadInt32();
+                    obj.@starCount = intValue;
                     break;
                 case 3:
                     if(obj == null) {
                         obj = new PackageUnlockCondition();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val1 = source.ReadString();
-                    if(val1 != null) {
-                        obj.@unlockPackageName = val1;
+                    string unlockPackageName = source.ReadString();
+                    if(unlockPackageName != null) {
+                        obj.@unlockPackageName = unlockPackageName;
                     }
                     break;
                 default:
@@ -1640,14 +1640,14 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(RewardedInAppItem obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(RewardedInAppItem)) ThrowUnexpectedSubtype(typeof(RewardedInAppItem), obj.GetType());
-        int val = obj.@attendedDay;
-        if(val != 0) {
+        int attendedDay = obj.@attendedDay;
+        if(attendedDay != 0) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(attendedDay, dest);
         }
-        StringIntPair[] val1 = obj.@reward;
-        if(val1 != null) {
-            foreach(var item in val1) {
+        StringIntPair[] reward = obj.@reward;
+        if(reward != null) {
+            foreach(var item in reward) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -1656,10 +1656,10 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        string val2 = obj.@key;
-        if(val2 != null) {
+        string key = obj.@key;
+        if(key != null) {
             ProtoWriter.WriteFieldHeader(100, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val2, dest);
+            ProtoWriter.WriteString(key, dest);
         }
     }
     
@@ -1667,45 +1667,45 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a RewardedInAppItem, appending reward pairs.
     /// </summary>
     private static RewardedInAppItem Read(RewardedInAppItem obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            int val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            int intValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new RewardedInAppItem();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadInt32();
-                    obj.@attendedDay = val;
+                    intValue = source.ReadInt32();
+                    obj.@attendedDay = intValue;
                     break;
                 case 2:
                     if(obj == null) {
                         obj = new RewardedInAppItem();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    StringIntPair[] val1 = obj.@reward;
-                    List<StringIntPair> list = new List<StringIntPair>();
+                    StringIntPair[] reward = obj.@reward;
+                    List<StringIntPair> addedReward = new List<StringIntPair>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         StringIntPair item = Read((StringIntPair)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedReward.Add(item);
                     } while(source.TryReadFieldHeader(2));
-                    int num2;
-                    if(val1 == null) {
-                        num2 = 0;
+                    int rewardLength;
+                    if(reward == null) {
+                        rewardLength = 0;
                     }else {
-                        num2 = val1.Length;
+                        rewardLength = reward.Length;
                     }
                     // Reward pairs append after those already held.
-                    StringIntPair[] val2 = new StringIntPair[num2 + list.Count];
-                    if(num2 != 0) {
-                        val1.CopyTo(val2, 0);
+                    StringIntPair[] newReward = new StringIntPair[rewardLength + addedReward.Count];
+                    if(rewardLength != 0) {
+                        reward.CopyTo(newReward, 0);
                     }
-                    list.CopyTo(val2, num2);
-                    if(val2 != null) {
-                        obj.@reward = val2;
+                    addedReward.CopyTo(newReward, rewardLength);
+                    if(newReward != null) {
+                        obj.@reward = newReward;
                     }
                     break;
                 case 100:
@@ -1713,9 +1713,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new RewardedInAppItem();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val4 = source.ReadString();
-                    if(val4 != null) {
-                        obj.@key = val4;
+                    string key = source.ReadString();
+                    if(key != null) {
+                        obj.@key = key;
                     }
                     break;
                 default:
@@ -1740,16 +1740,16 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(Root obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(Root)) ThrowUnexpectedSubtype(typeof(Root), obj.GetType());
-        GameOption val = obj.@gameOption;
-        if(val != null) {
+        GameOption gameOption = obj.@gameOption;
+        if(gameOption != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val, dest);
-            Write(val, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(gameOption, dest);
+            Write(gameOption, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
-        Package[] val1 = obj.@packageArray;
-        if(val1 != null) {
-            foreach(var item in val1) {
+        Package[] packageArray = obj.@packageArray;
+        if(packageArray != null) {
+            foreach(var item in packageArray) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -1758,99 +1758,99 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        FormulaBalance val2 = obj.@formulaBalance;
-        if(val2 != null) {
+        FormulaBalance formulaBalance = obj.@formulaBalance;
+        if(formulaBalance != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val2, dest);
-            Write(val2, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(formulaBalance, dest);
+            Write(formulaBalance, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
-        SevenDayReward val3 = obj.@sevenDayReward;
-        if(val3 != null) {
+        SevenDayReward sevenDayReward = obj.@sevenDayReward;
+        if(sevenDayReward != null) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val3, dest);
-            Write(val3, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(sevenDayReward, dest);
+            Write(sevenDayReward, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
-        StorePopupItem[] val4 = obj.@storePopupItemArray;
-        if(val4 != null) {
-            foreach(var item1 in val4) {
-                if(item1 != null) {
+        StorePopupItem[] storePopupItemArray = obj.@storePopupItemArray;
+        if(storePopupItemArray != null) {
+            foreach(var item in storePopupItemArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item1, dest);
-                    Write(item1, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
-        EventNotification[] val5 = obj.@eventNotificationArray;
-        if(val5 != null) {
-            foreach(var item2 in val5) {
-                if(item2 != null) {
+        EventNotification[] eventNotificationArray = obj.@eventNotificationArray;
+        if(eventNotificationArray != null) {
+            foreach(var item in eventNotificationArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item2, dest);
-                    Write(item2, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
-        DailyPuzzleCondition[] val6 = obj.@dailyPuzzle;
-        if(val6 != null) {
-            foreach(var item3 in val6) {
-                if(item3 != null) {
+        DailyPuzzleCondition[] dailyPuzzle = obj.@dailyPuzzle;
+        if(dailyPuzzle != null) {
+            foreach(var item in dailyPuzzle) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item3, dest);
-                    Write(item3, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
-        AchievementContainer val7 = obj.@achievement;
-        if(val7 != null) {
+        AchievementContainer achievement = obj.@achievement;
+        if(achievement != null) {
             ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val7, dest);
-            Write(val7, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(achievement, dest);
+            Write(achievement, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
         // achievement and leaderboard share the AchievementContainer type and are told apart only
         // by field numbers 8 and 9. Swapping those numbers here or in Read swaps the two members
         // on load.
-        AchievementContainer val8 = obj.@leaderboard;
-        if(val8 != null) {
+        AchievementContainer leaderboard = obj.@leaderboard;
+        if(leaderboard != null) {
             ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(val8, dest);
-            Write(val8, dest);
+            ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(leaderboard, dest);
+            Write(leaderboard, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
-        IngameInventoryList[] val9 = obj.@inventoryArray;
-        if(val9 != null) {
-            foreach(var item4 in val9) {
-                if(item4 != null) {
+        IngameInventoryList[] inventoryArray = obj.@inventoryArray;
+        if(inventoryArray != null) {
+            foreach(var item in inventoryArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item4, dest);
-                    Write(item4, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
-        IAPBundledProduction[] val10 = obj.@bundleArray;
-        if(val10 != null) {
-            foreach(var item5 in val10) {
-                if(item5 != null) {
+        IAPBundledProduction[] bundleArray = obj.@bundleArray;
+        if(bundleArray != null) {
+            foreach(var item in bundleArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item5, dest);
-                    Write(item5, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
-        RewardedInAppItem[] val11 = obj.@rewardArray;
-        if(val11 != null) {
-            foreach(var item6 in val11) {
-                if(item6 != null) {
+        RewardedInAppItem[] rewardArray = obj.@rewardArray;
+        if(rewardArray != null) {
+            foreach(var item in rewardArray) {
+                if(item != null) {
                     ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item6, dest);
-                    Write(item6, dest);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
@@ -1863,23 +1863,23 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// existing entries.
     /// </summary>
     private static Root Read(Root obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            ProtoBuf.SubItemToken val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            ProtoBuf.SubItemToken subItemToken;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    GameOption val1 = obj.@gameOption;
-                    val = ProtoReader.StartSubItem(source);
+                    GameOption gameOption = obj.@gameOption;
+                    subItemToken = ProtoReader.StartSubItem(source);
                     // Merges into an existing gameOption, so only a later key overwrites an
                     // earlier one.
-                    GameOption val2 = Read(val1, source);
-                    ProtoReader.EndSubItem(val, source);
-                    if(val2 != null) {
-                        obj.@gameOption = val2;
+                    GameOption mergedGameOption = Read(gameOption, source);
+                    ProtoReader.EndSubItem(subItemToken, source);
+                    if(mergedGameOption != null) {
+                        obj.@gameOption = mergedGameOption;
                     }
                     break;
                 case 2:
@@ -1887,28 +1887,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    Package[] val4 = obj.@packageArray;
-                    List<Package> list = new List<Package>();
+                    Package[] packageArray = obj.@packageArray;
+                    List<Package> addedPackageArray = new List<Package>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         Package item = Read((Package)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedPackageArray.Add(item);
                     } while(source.TryReadFieldHeader(2));
-                    int num2;
-                    if(val4 == null) {
-                        num2 = 0;
+                    int packageArrayLength;
+                    if(packageArray == null) {
+                        packageArrayLength = 0;
                     }else {
-                        num2 = val4.Length;
+                        packageArrayLength = packageArray.Length;
                     }
                     // Packages append after any already in packageArray.
-                    Package[] val5 = new Package[num2 + list.Count];
-                    if(num2 != 0) {
-                        val4.CopyTo(val5, 0);
+                    Package[] newPackageArray = new Package[packageArrayLength + addedPackageArray.Count];
+                    if(packageArrayLength != 0) {
+                        packageArray.CopyTo(newPackageArray, 0);
                     }
-                    list.CopyTo(val5, num2);
-                    if(val5 != null) {
-                        obj.@packageArray = val5;
+                    addedPackageArray.CopyTo(newPackageArray, packageArrayLength);
+                    if(newPackageArray != null) {
+                        obj.@packageArray = newPackageArray;
                     }
                     break;
                 case 3:
@@ -1916,13 +1916,13 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    FormulaBalance val7 = obj.@formulaBalance;
-                    val = ProtoReader.StartSubItem(source);
+                    FormulaBalance formulaBalance = obj.@formulaBalance;
+                    subItemToken = ProtoReader.StartSubItem(source);
                     // Merging into an existing formulaBalance appends its KeyValue entries.
-                    FormulaBalance val8 = Read(val7, source);
-                    ProtoReader.EndSubItem(val, source);
-                    if(val8 != null) {
-                        obj.@formulaBalance = val8;
+                    FormulaBalance mergedFormulaBalance = Read(formulaBalance, source);
+                    ProtoReader.EndSubItem(subItemToken, source);
+                    if(mergedFormulaBalance != null) {
+                        obj.@formulaBalance = mergedFormulaBalance;
                     }
                     break;
                 case 4:
@@ -1930,13 +1930,13 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    SevenDayReward val10 = obj.@sevenDayReward;
-                    val = ProtoReader.StartSubItem(source);
+                    SevenDayReward sevenDayReward = obj.@sevenDayReward;
+                    subItemToken = ProtoReader.StartSubItem(source);
                     // Merging into an existing sevenDayReward appends its per-day rewards.
-                    SevenDayReward val11 = Read(val10, source);
-                    ProtoReader.EndSubItem(val, source);
-                    if(val11 != null) {
-                        obj.@sevenDayReward = val11;
+                    SevenDayReward mergedSevenDayReward = Read(sevenDayReward, source);
+                    ProtoReader.EndSubItem(subItemToken, source);
+                    if(mergedSevenDayReward != null) {
+                        obj.@sevenDayReward = mergedSevenDayReward;
                     }
                     break;
                 case 5:
@@ -1944,28 +1944,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    StorePopupItem[] val13 = obj.@storePopupItemArray;
-                    List<StorePopupItem> list1 = new List<StorePopupItem>();
+                    StorePopupItem[] storePopupItemArray = obj.@storePopupItemArray;
+                    List<StorePopupItem> addedStorePopupItemArray = new List<StorePopupItem>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         StorePopupItem item = Read((StorePopupItem)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list1.Add(item);
+                        addedStorePopupItemArray.Add(item);
                     } while(source.TryReadFieldHeader(5));
-                    int num3;
-                    if(val13 == null) {
-                        num3 = 0;
+                    int storePopupItemArrayLength;
+                    if(storePopupItemArray == null) {
+                        storePopupItemArrayLength = 0;
                     }else {
-                        num3 = val13.Length;
+                        storePopupItemArrayLength = storePopupItemArray.Length;
                     }
                     // Store popup items append in wire order.
-                    StorePopupItem[] val14 = new StorePopupItem[num3 + list1.Count];
-                    if(num3 != 0) {
-                        val13.CopyTo(val14, 0);
+                    StorePopupItem[] newStorePopupItemArray = new StorePopupItem[storePopupItemArrayLength + addedStorePopupItemArray.Count];
+                    if(storePopupItemArrayLength != 0) {
+                        storePopupItemArray.CopyTo(newStorePopupItemArray, 0);
                     }
-                    list1.CopyTo(val14, num3);
-                    if(val14 != null) {
-                        obj.@storePopupItemArray = val14;
+                    addedStorePopupItemArray.CopyTo(newStorePopupItemArray, storePopupItemArrayLength);
+                    if(newStorePopupItemArray != null) {
+                        obj.@storePopupItemArray = newStorePopupItemArray;
                     }
                     break;
                 case 6:
@@ -1973,28 +1973,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    EventNotification[] val16 = obj.@eventNotificationArray;
-                    List<EventNotification> list2 = new List<EventNotification>();
+                    EventNotification[] eventNotificationArray = obj.@eventNotificationArray;
+                    List<EventNotification> addedEventNotificationArray = new List<EventNotification>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         EventNotification item = Read((EventNotification)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list2.Add(item);
+                        addedEventNotificationArray.Add(item);
                     } while(source.TryReadFieldHeader(6));
-                    int num4;
-                    if(val16 == null) {
-                        num4 = 0;
+                    int eventNotificationArrayLength;
+                    if(eventNotificationArray == null) {
+                        eventNotificationArrayLength = 0;
                     }else {
-                        num4 = val16.Length;
+                        eventNotificationArrayLength = eventNotificationArray.Length;
                     }
                     // Event notifications append in wire order.
-                    EventNotification[] val17 = new EventNotification[num4 + list2.Count];
-                    if(num4 != 0) {
-                        val16.CopyTo(val17, 0);
+                    EventNotification[] newEventNotificationArray = new EventNotification[eventNotificationArrayLength + addedEventNotificationArray.Count];
+                    if(eventNotificationArrayLength != 0) {
+                        eventNotificationArray.CopyTo(newEventNotificationArray, 0);
                     }
-                    list2.CopyTo(val17, num4);
-                    if(val17 != null) {
-                        obj.@eventNotificationArray = val17;
+                    addedEventNotificationArray.CopyTo(newEventNotificationArray, eventNotificationArrayLength);
+                    if(newEventNotificationArray != null) {
+                        obj.@eventNotificationArray = newEventNotificationArray;
                     }
                     break;
                 case 7:
@@ -2002,28 +2002,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    DailyPuzzleCondition[] val19 = obj.@dailyPuzzle;
-                    List<DailyPuzzleCondition> list3 = new List<DailyPuzzleCondition>();
+                    DailyPuzzleCondition[] dailyPuzzle = obj.@dailyPuzzle;
+                    List<DailyPuzzleCondition> addedDailyPuzzle = new List<DailyPuzzleCondition>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         DailyPuzzleCondition item = Read((DailyPuzzleCondition)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list3.Add(item);
+                        addedDailyPuzzle.Add(item);
                     } while(source.TryReadFieldHeader(7));
-                    int num5;
-                    if(val19 == null) {
-                        num5 = 0;
+                    int dailyPuzzleLength;
+                    if(dailyPuzzle == null) {
+                        dailyPuzzleLength = 0;
                     }else {
-                        num5 = val19.Length;
+                        dailyPuzzleLength = dailyPuzzle.Length;
                     }
                     // Daily puzzle conditions append in wire order.
-                    DailyPuzzleCondition[] val20 = new DailyPuzzleCondition[num5 + list3.Count];
-                    if(num5 != 0) {
-                        val19.CopyTo(val20, 0);
+                    DailyPuzzleCondition[] newDailyPuzzle = new DailyPuzzleCondition[dailyPuzzleLength + addedDailyPuzzle.Count];
+                    if(dailyPuzzleLength != 0) {
+                        dailyPuzzle.CopyTo(newDailyPuzzle, 0);
                     }
-                    list3.CopyTo(val20, num5);
-                    if(val20 != null) {
-                        obj.@dailyPuzzle = val20;
+                    addedDailyPuzzle.CopyTo(newDailyPuzzle, dailyPuzzleLength);
+                    if(newDailyPuzzle != null) {
+                        obj.@dailyPuzzle = newDailyPuzzle;
                     }
                     break;
                 case 8:
@@ -2031,15 +2031,15 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    AchievementContainer val22 = obj.@achievement;
-                    val = ProtoReader.StartSubItem(source);
+                    AchievementContainer achievement = obj.@achievement;
+                    subItemToken = ProtoReader.StartSubItem(source);
                     // Passing the existing container means a repeated field 8, or deserializing
                     // into a populated Root, appends to its descOfAction and actionArray rather
                     // than replacing them.
-                    AchievementContainer val23 = Read(val22, source);
-                    ProtoReader.EndSubItem(val, source);
-                    if(val23 != null) {
-                        obj.@achievement = val23;
+                    AchievementContainer mergedAchievement = Read(achievement, source);
+                    ProtoReader.EndSubItem(subItemToken, source);
+                    if(mergedAchievement != null) {
+                        obj.@achievement = mergedAchievement;
                     }
                     break;
                 case 9:
@@ -2047,13 +2047,13 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    AchievementContainer val25 = obj.@leaderboard;
-                    val = ProtoReader.StartSubItem(source);
+                    AchievementContainer leaderboard = obj.@leaderboard;
+                    subItemToken = ProtoReader.StartSubItem(source);
                     // Leaderboard merges the same way as achievement, under field 9.
-                    AchievementContainer val26 = Read(val25, source);
-                    ProtoReader.EndSubItem(val, source);
-                    if(val26 != null) {
-                        obj.@leaderboard = val26;
+                    AchievementContainer mergedLeaderboard = Read(leaderboard, source);
+                    ProtoReader.EndSubItem(subItemToken, source);
+                    if(mergedLeaderboard != null) {
+                        obj.@leaderboard = mergedLeaderboard;
                     }
                     break;
                 case 10:
@@ -2061,28 +2061,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    IngameInventoryList[] val28 = obj.@inventoryArray;
-                    List<IngameInventoryList> list4 = new List<IngameInventoryList>();
+                    IngameInventoryList[] inventoryArray = obj.@inventoryArray;
+                    List<IngameInventoryList> addedInventoryArray = new List<IngameInventoryList>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         IngameInventoryList item = Read((IngameInventoryList)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list4.Add(item);
+                        addedInventoryArray.Add(item);
                     } while(source.TryReadFieldHeader(10));
-                    int num6;
-                    if(val28 == null) {
-                        num6 = 0;
+                    int inventoryArrayLength;
+                    if(inventoryArray == null) {
+                        inventoryArrayLength = 0;
                     }else {
-                        num6 = val28.Length;
+                        inventoryArrayLength = inventoryArray.Length;
                     }
                     // Inventory lists append in wire order.
-                    IngameInventoryList[] val29 = new IngameInventoryList[num6 + list4.Count];
-                    if(num6 != 0) {
-                        val28.CopyTo(val29, 0);
+                    IngameInventoryList[] newInventoryArray = new IngameInventoryList[inventoryArrayLength + addedInventoryArray.Count];
+                    if(inventoryArrayLength != 0) {
+                        inventoryArray.CopyTo(newInventoryArray, 0);
                     }
-                    list4.CopyTo(val29, num6);
-                    if(val29 != null) {
-                        obj.@inventoryArray = val29;
+                    addedInventoryArray.CopyTo(newInventoryArray, inventoryArrayLength);
+                    if(newInventoryArray != null) {
+                        obj.@inventoryArray = newInventoryArray;
                     }
                     break;
                 case 11:
@@ -2090,28 +2090,28 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    IAPBundledProduction[] val31 = obj.@bundleArray;
-                    List<IAPBundledProduction> list5 = new List<IAPBundledProduction>();
+                    IAPBundledProduction[] bundleArray = obj.@bundleArray;
+                    List<IAPBundledProduction> addedBundleArray = new List<IAPBundledProduction>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         IAPBundledProduction item = Read((IAPBundledProduction)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list5.Add(item);
+                        addedBundleArray.Add(item);
                     } while(source.TryReadFieldHeader(11));
-                    int num7;
-                    if(val31 == null) {
-                        num7 = 0;
+                    int bundleArrayLength;
+                    if(bundleArray == null) {
+                        bundleArrayLength = 0;
                     }else {
-                        num7 = val31.Length;
+                        bundleArrayLength = bundleArray.Length;
                     }
                     // Bundles append in wire order.
-                    IAPBundledProduction[] val32 = new IAPBundledProduction[num7 + list5.Count];
-                    if(num7 != 0) {
-                        val31.CopyTo(val32, 0);
+                    IAPBundledProduction[] newBundleArray = new IAPBundledProduction[bundleArrayLength + addedBundleArray.Count];
+                    if(bundleArrayLength != 0) {
+                        bundleArray.CopyTo(newBundleArray, 0);
                     }
-                    list5.CopyTo(val32, num7);
-                    if(val32 != null) {
-                        obj.@bundleArray = val32;
+                    addedBundleArray.CopyTo(newBundleArray, bundleArrayLength);
+                    if(newBundleArray != null) {
+                        obj.@bundleArray = newBundleArray;
                     }
                     break;
                 case 12:
@@ -2119,29 +2119,29 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new Root();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    RewardedInAppItem[] val34 = obj.@rewardArray;
-                    List<RewardedInAppItem> list6 = new List<RewardedInAppItem>();
+                    RewardedInAppItem[] rewardArray = obj.@rewardArray;
+                    List<RewardedInAppItem> addedRewardArray = new List<RewardedInAppItem>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         RewardedInAppItem item = Read((RewardedInAppItem)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list6.Add(item);
+                        addedRewardArray.Add(item);
                     } while(source.TryReadFieldHeader(12));
-                    int num8;
-                    if(val34 == null) {
-                        num8 = 0;
+                    int rewardArrayLength;
+                    if(rewardArray == null) {
+                        rewardArrayLength = 0;
                     }else {
-                        num8 = val34.Length;
+                        rewardArrayLength = rewardArray.Length;
                     }
                     // Root's rewardArray holds RewardedInAppItem, unlike SevenDayReward's
                     // rewardArray of the same name, and appends in wire order.
-                    RewardedInAppItem[] val35 = new RewardedInAppItem[num8 + list6.Count];
-                    if(num8 != 0) {
-                        val34.CopyTo(val35, 0);
+                    RewardedInAppItem[] newRewardArray = new RewardedInAppItem[rewardArrayLength + addedRewardArray.Count];
+                    if(rewardArrayLength != 0) {
+                        rewardArray.CopyTo(newRewardArray, 0);
                     }
-                    list6.CopyTo(val35, num8);
-                    if(val35 != null) {
-                        obj.@rewardArray = val35;
+                    addedRewardArray.CopyTo(newRewardArray, rewardArrayLength);
+                    if(newRewardArray != null) {
+                        obj.@rewardArray = newRewardArray;
                     }
                     break;
                 default:
@@ -2166,9 +2166,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(SevenDayReward obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(SevenDayReward)) ThrowUnexpectedSubtype(typeof(SevenDayReward), obj.GetType());
-        SevenDayRewardPerDay[] val = obj.@rewardArray;
-        if(val != null) {
-            foreach(var item in val) {
+        SevenDayRewardPerDay[] rewardArray = obj.@rewardArray;
+        if(rewardArray != null) {
+            foreach(var item in rewardArray) {
                 if(item != null) {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -2183,37 +2183,37 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a SevenDayReward, appending day entries.
     /// </summary>
     private static SevenDayReward Read(SevenDayReward obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new SevenDayReward();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    SevenDayRewardPerDay[] val = obj.@rewardArray;
-                    List<SevenDayRewardPerDay> list = new List<SevenDayRewardPerDay>();
+                    SevenDayRewardPerDay[] rewardArray = obj.@rewardArray;
+                    List<SevenDayRewardPerDay> addedRewardArray = new List<SevenDayRewardPerDay>();
                     do {
                         ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                         SevenDayRewardPerDay item = Read((SevenDayRewardPerDay)null, source);
                         ProtoReader.EndSubItem(token, source);
-                        list.Add(item);
+                        addedRewardArray.Add(item);
                     } while(source.TryReadFieldHeader(1));
-                    int num2;
-                    if(val == null) {
-                        num2 = 0;
+                    int rewardArrayLength;
+                    if(rewardArray == null) {
+                        rewardArrayLength = 0;
                     }else {
-                        num2 = val.Length;
+                        rewardArrayLength = rewardArray.Length;
                     }
                     // Day entries append after existing ones, so reading into a populated object
                     // lengthens it past its old count.
-                    SevenDayRewardPerDay[] val1 = new SevenDayRewardPerDay[num2 + list.Count];
-                    if(num2 != 0) {
-                        val.CopyTo(val1, 0);
+                    SevenDayRewardPerDay[] newRewardArray = new SevenDayRewardPerDay[rewardArrayLength + addedRewardArray.Count];
+                    if(rewardArrayLength != 0) {
+                        rewardArray.CopyTo(newRewardArray, 0);
                     }
-                    list.CopyTo(val1, num2);
-                    if(val1 != null) {
-                        obj.@rewardArray = val1;
+                    addedRewardArray.CopyTo(newRewardArray, rewardArrayLength);
+                    if(newRewardArray != null) {
+                        obj.@rewardArray = newRewardArray;
                     }
                     break;
                 default:
@@ -2237,30 +2237,30 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(SevenDayRewardPerDay obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(SevenDayRewardPerDay)) ThrowUnexpectedSubtype(typeof(SevenDayRewardPerDay), obj.GetType());
-        string val = obj.@itemKey;
-        if(val != null) {
+        string itemKey = obj.@itemKey;
+        if(itemKey != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(itemKey, dest);
         }
-        int val1 = obj.@itemCount;
-        if(val1 != 0) {
+        int itemCount = obj.@itemCount;
+        if(itemCount != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
+            ProtoWriter.WriteInt32(itemCount, dest);
         }
-        string val2 = obj.@description;
-        if(val2 != null) {
+        string description = obj.@description;
+        if(description != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val2, dest);
+            ProtoWriter.WriteString(description, dest);
         }
-        string val3 = obj.@pushTitle;
-        if(val3 != null) {
+        string pushTitle = obj.@pushTitle;
+        if(pushTitle != null) {
             ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val3, dest);
+            ProtoWriter.WriteString(pushTitle, dest);
         }
-        string val4 = obj.@pushMessage;
-        if(val4 != null) {
+        string pushMessage = obj.@pushMessage;
+        if(pushMessage != null) {
             ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val4, dest);
+            ProtoWriter.WriteString(pushMessage, dest);
         }
     }
     
@@ -2268,18 +2268,18 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a SevenDayRewardPerDay; each field keeps the last value seen.
     /// </summary>
     private static SevenDayRewardPerDay Read(SevenDayRewardPerDay obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            string val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            string stringValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@itemKey = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@itemKey = stringValue;
                     }
                     break;
                 case 2:
@@ -2287,17 +2287,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new SevenDayRewardPerDay();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    int val1 = source.ReadInt32();
-                    obj.@itemCount = val1;
+                    int itemCount = source.ReadInt32();
+                    obj.@itemCount = itemCount;
                     break;
                 case 3:
                     if(obj == null) {
                         obj = new SevenDayRewardPerDay();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@description = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@description = stringValue;
                     }
                     break;
                 case 4:
@@ -2305,9 +2305,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new SevenDayRewardPerDay();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@pushTitle = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@pushTitle = stringValue;
                     }
                     break;
                 case 5:
@@ -2315,9 +2315,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new SevenDayRewardPerDay();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@pushMessage = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@pushMessage = stringValue;
                     }
                     break;
                 default:
@@ -2341,20 +2341,20 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(StorePopupItem obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(StorePopupItem)) ThrowUnexpectedSubtype(typeof(StorePopupItem), obj.GetType());
-        string val = obj.@itemKey;
-        if(val != null) {
+        string itemKey = obj.@itemKey;
+        if(itemKey != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(itemKey, dest);
         }
-        int val1 = obj.@itemType;
-        if(val1 != 0) {
+        int itemType = obj.@itemType;
+        if(itemType != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
+            ProtoWriter.WriteInt32(itemType, dest);
         }
-        string val2 = obj.@displayName;
-        if(val2 != null) {
+        string displayName = obj.@displayName;
+        if(displayName != null) {
             ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val2, dest);
+            ProtoWriter.WriteString(displayName, dest);
         }
     }
     
@@ -2362,18 +2362,18 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a StorePopupItem.
     /// </summary>
     private static StorePopupItem Read(StorePopupItem obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            string val;
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            string stringValue;
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new StorePopupItem();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@itemKey = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@itemKey = stringValue;
                     }
                     break;
                 case 2:
@@ -2381,17 +2381,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new StorePopupItem();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    int val1 = source.ReadInt32();
-                    obj.@itemType = val1;
+                    int itemType = source.ReadInt32();
+                    obj.@itemType = itemType;
                     break;
                 case 3:
                     if(obj == null) {
                         obj = new StorePopupItem();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    val = source.ReadString();
-                    if(val != null) {
-                        obj.@displayName = val;
+                    stringValue = source.ReadString();
+                    if(stringValue != null) {
+                        obj.@displayName = stringValue;
                     }
                     break;
                 default:
@@ -2416,10 +2416,10 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(StringForArray obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(StringForArray)) ThrowUnexpectedSubtype(typeof(StringForArray), obj.GetType());
-        string val = obj.@str;
-        if(val != null) {
+        string str = obj.@str;
+        if(str != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(str, dest);
         }
     }
     
@@ -2427,17 +2427,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a StringForArray; an empty message gives an instance with str left at its default.
     /// </summary>
     private static StringForArray Read(StringForArray obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new StringForArray();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val = source.ReadString();
-                    if(val != null) {
-                        obj.@str = val;
+                    string str = source.ReadString();
+                    if(str != null) {
+                        obj.@str = str;
                     }
                     break;
                 default:
@@ -2461,15 +2461,15 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(StringIntPair obj, ProtoBuf.ProtoWriter dest) {
         if(obj.GetType() != typeof(StringIntPair)) ThrowUnexpectedSubtype(typeof(StringIntPair), obj.GetType());
-        string val = obj.@str;
-        if(val != null) {
+        string str = obj.@str;
+        if(str != null) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoWriter.WriteString(val, dest);
+            ProtoWriter.WriteString(str, dest);
         }
-        int val1 = obj.@v;
-        if(val1 != 0) {
+        int v = obj.@v;
+        if(v != 0) {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
+            ProtoWriter.WriteInt32(v, dest);
         }
     }
     
@@ -2477,17 +2477,17 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// Reads a StringIntPair; an absent v stays at the new instance's default.
     /// </summary>
     private static StringIntPair Read(StringIntPair obj, ProtoBuf.ProtoReader source) {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int fieldNumber;
+        while((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch(fieldNumber) {
                 case 1:
                     if(obj == null) {
                         obj = new StringIntPair();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    string val = source.ReadString();
-                    if(val != null) {
-                        obj.@str = val;
+                    string str = source.ReadString();
+                    if(str != null) {
+                        obj.@str = str;
                     }
                     break;
                 case 2:
@@ -2495,8 +2495,8 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
                         obj = new StringIntPair();
                         ProtoReader.NoteObject(obj, source);
                     }
-                    int val1 = source.ReadInt32();
-                    obj.@v = val1;
+                    int v = source.ReadInt32();
+                    obj.@v = v;
                     break;
                 default:
                     if(obj == null) {
@@ -2519,9 +2519,9 @@ public sealed class DataBuilder : ProtoBuf.Meta.TypeModel {
     /// does not handle.
     /// </summary>
     protected override int GetKeyImpl(System.Type type) {
-        int tmp;
-        if(knownTypes.TryGetValue(type, out tmp))
-            return tmp;
+        int key;
+        if(knownTypes.TryGetValue(type, out key))
+            return key;
         return -1;
     }
 
